@@ -1,0 +1,113 @@
+using System.Threading.Tasks;
+using System.Threading;
+using ControladorIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeControlador;
+using SecaoControlador=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador;
+using SecaoControladorIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador;
+using RepositorioSecaoControlador=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.RepositorioSecaoControlador;
+using RepositorioLeituraSecaoControlador=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.RepositorioLeituraSecaoControlador;
+using Solribex.Dominio.Infraestrutura.BancoDados;
+using Solribex.Infrastructure.IdentityGeneration;
+using Solribex.Infrastructure.Database.RepositoryServicing;
+using ByTypeIdentityScope=Solribex.Domain.Infrastructure.IdentityGeneration.ByTypeIdentityScope<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador>;
+using ConnectionManager=Solribex.Infrastructure.Database.DataAccess.ConnectionManager;
+using SecaoControladorDominio=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador;
+using CreateTableFactory=Solribex.Infrastructure.Database.RepositoryServicing.Factories.CreateTableFactory<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador>;
+using ExistsFactory=Solribex.Infrastructure.Database.RepositoryServicing.Factories.ExistsFactory<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador, Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador>;
+using NameExistsFactory=Solribex.Infrastructure.Database.RepositoryServicing.Factories.NameExistsFactory<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador>;
+using InsertOneSecaoControladorFactory=Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories.InsertOneEntityFactory<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador>;
+using FindOneSecaoControladorFactory=Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories.FindOneEntityFactory<Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControladorSnapshot, Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador>;
+using UpdateOneSecaoControladorFactory=Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories.UpdateOneEntityFactory<Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControladorSnapshot>;
+using DeleteOneSecaoControladorFactory=Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories.DeleteOneEntityFactory<Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControladorSnapshot, Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador>;
+using NomeEntidadeDominio=Solribex.Dominio.Modelo.NomeEntidade;
+
+namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoControlador
+{
+    /// <summary>
+    /// Repository for controller sections. It adds name lookups and identity issuing to the
+    /// versioned base repository. It serves both the read and the write repository interfaces.
+    /// </summary>
+    internal sealed class DatabaseRepositorioSecaoControlador :
+        BancoDadosRepositorioVersionadoComIdentidade<SecaoControladorDominio, SecaoControladorSnapshot, SecaoControladorIdentidade>,
+        RepositorioSecaoControlador,
+        RepositorioLeituraSecaoControlador
+    {
+        private readonly RepositoryQuery<string, bool> nameExistsQuery;
+
+        public DatabaseRepositorioSecaoControlador
+        (
+            Int32IdentityGenerator<ByTypeIdentityScope> identityGenerator,
+            CreateTableFactory createTableFactory,
+            ExistsFactory existsFactory,
+            NameExistsFactory nameExistsFactory,
+            InsertOneSecaoControladorFactory insertOneFactory,
+            FindOneSecaoControladorFactory findOneFactory,
+            UpdateOneSecaoControladorFactory updateOneFactory,
+            DeleteOneSecaoControladorFactory deleteOneFactory,
+            ConnectionManager connectionManager
+        ) : base
+        (
+            identityGenerator,
+            createTableFactory,
+            existsFactory,
+            insertOneFactory,
+            findOneFactory,
+            updateOneFactory,
+            deleteOneFactory,
+            connectionManager
+        )
+        {
+            // The name query is built once here and reused on every NomeExiste call rather than
+            // built per call.
+            nameExistsQuery = nameExistsFactory.Create();
+        }
+
+        /// <summary>
+        /// Asks the shared per-type Int32 generator for the next value. Identities are issued
+        /// before an insert, not assigned by the database row.
+        /// </summary>
+        public async Task<SecaoControladorIdentidade> CriarNovaIdentidade
+        (
+            CancellationToken cancellationToken = default
+        )
+        {
+            var generator = IdentityGenerator;
+            // NoSync is applied to the awaited task. The generated number is then wrapped as a
+            // section identity. For example, a generator result of 42 becomes identity 42.
+            var next = await generator.NextId(cancellationToken).NoSync();
+
+            return new SecaoControladorIdentidade(next);
+        }
+
+        /// <summary>
+        /// Matches on the raw name string only. The check is not limited to one controller, so the
+        /// same name under two controllers counts as taken.
+        /// </summary>
+        public Task<bool> NomeExiste
+        (
+            NomeEntidadeDominio nome,
+            CancellationToken cancellationToken = default
+        )
+        {
+            RepositoryQuery<string, bool> query = nameExistsQuery;
+            string parameter = nome.Valor;
+
+            // The query task is returned without awaiting, so any exception surfaces to the
+            // caller's await.
+            return query.Execute
+            (
+                parameter,
+                cancellationToken
+            );
+        }
+
+        /// <summary>
+        /// An explicit implementation routes the read interface's Existe to the base class version,
+        /// so both interfaces share one existence check.
+        /// </summary>
+        Task<bool> RepositorioLeituraSecaoControlador.Existe
+        (
+            SecaoControladorIdentidade identidade,
+            CancellationToken cancellationToken
+        ) => base.Existe(identidade, cancellationToken);
+    }
+}
