@@ -14,7 +14,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloVersiona
         /// This table has no associations, so null is passed for them.
         /// </summary>
         public VersaoGicTableMapping()
-			: base(TableName, ColumnsIterator(), null)
+			: base(TableName, ColumnsIterator(), associations: null)
 		{
 		}
 

@@ -13,7 +13,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloEmpresa.
     /// member names, not as numbers.
     /// </summary>
     internal sealed class FrenteTrabalhoDatabaseAdapter
-        : DatabaseAdapter<FrenteTrabalhoSnapshot>
+        : DatabaseAdapter<FrenteTrabalhoSnapshot>, ObjectToDatabaseAdapter<FrenteTrabalho>, ObjectToDatabaseAdapter<IdentidadeFrenteTrabalho>
     {
         public FrenteTrabalhoSnapshot FromDataReader(
             MappedDbDataReader reader)

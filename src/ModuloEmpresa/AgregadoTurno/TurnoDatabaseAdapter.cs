@@ -14,7 +14,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloEmpresa.
     /// milliseconds elapsed since midnight.
     /// </summary>
     internal sealed class TurnoDatabaseAdapter
-        : DatabaseAdapter<TurnoSnapshot>
+        : DatabaseAdapter<TurnoSnapshot>, ObjectToDatabaseAdapter<Turno>, ObjectToDatabaseAdapter<IdentidadeTurno>
     {
         public TurnoSnapshot FromDataReader(
             MappedDbDataReader reader)
