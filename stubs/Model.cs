@@ -6,11 +6,41 @@ namespace Solribex.Dominio.Modelo
     public sealed record NomeEntidade(string Valor);
 
     public sealed record NomeCurtoEntidade(string Valor);
+
+    /// <summary>A boundary, as the bytes of its shape.</summary>
+    public sealed class Geometria
+    {
+        public Geometria(byte[] valor) => Valor = valor;
+
+        public byte[] Valor { get; }
+    }
 }
 
 namespace Solribex.Mathematics.Model.Dimensions.Time
 {
     public sealed record Millisecond(double Value);
+
+    public readonly record struct Second(double Value);
+}
+
+namespace Solribex.Mathematics.Model.Dimensions.Length
+{
+    public readonly record struct Metre(double Value);
+}
+
+namespace Solribex.Mathematics.Model.Dimensions.Speed
+{
+    public readonly record struct KilometrePerHour(double Value);
+}
+
+namespace Solribex.Mathematics.Model.Dimensions.Power
+{
+    public readonly record struct Horsepower(double Value);
+}
+
+namespace Solribex.Mathematics.Model.Dimensions.Area
+{
+    public readonly record struct Hectare(double Value);
 }
 
 namespace Solribex.Mathematics.Model.TimeDate
