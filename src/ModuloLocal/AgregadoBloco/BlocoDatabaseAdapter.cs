@@ -25,7 +25,7 @@ internal sealed class BlocoDatabaseAdapter : DatabaseAdapter<BlocoSnapshot>,
 {
 	public BlocoSnapshot FromDataReader(MappedDbDataReader reader)
 	{
-		float? area = reader.GetNullableFloat("area");
+		double? area = reader.GetNullableDouble("area");
 		var contorno = reader.GetBytes("boundary");
 		var identidade = new IdentidadeBloco(reader.GetInt32("idsector"));
 		var identidadeFazenda = new IdentidadeFazenda(reader.GetInt32("idfarm"));
@@ -52,7 +52,7 @@ internal sealed class BlocoDatabaseAdapter : DatabaseAdapter<BlocoSnapshot>,
 		yield return new DbParameterDefinition("idsector", value.Identidade.Valor);
 		yield return new DbParameterDefinition("idfarm", value.Fazenda.Valor);
 		yield return new DbParameterDefinition("name", value.Nome.Valor);
-		yield return new DbParameterDefinition("area", value.Area?.Valor);
+		yield return new DbParameterDefinition("area", value.Area?.Value);
 		// The boundary bytes are copied into an array for the parameter; null geometry becomes a
 		// null parameter.
 		yield return new DbParameterDefinition("boundary", value.Contorno?.Valor.ToArray());

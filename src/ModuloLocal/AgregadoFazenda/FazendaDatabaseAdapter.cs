@@ -26,7 +26,7 @@ internal sealed class FazendaDatabaseAdapter : DatabaseAdapter<FazendaSnapshot>,
 {
 	public FazendaSnapshot FromDataReader(MappedDbDataReader reader)
 	{
-		float? area = reader.GetNullableFloat("area");
+		double? area = reader.GetNullableDouble("area");
 		var contorno = reader.GetBytes("boundary");
 		var identidade = new IdentidadeFazenda(reader.GetInt32("idfarm"));
 		var nome = new NomeEntidade(reader.GetNotNullString("name"));
@@ -57,7 +57,7 @@ internal sealed class FazendaDatabaseAdapter : DatabaseAdapter<FazendaSnapshot>,
 		yield return new DbParameterDefinition("idcompany", value.Empresa.Valor);
 		// Null area and boundary are sent as null parameters, mirroring the nulls read back in
 		// FromDataReader.
-		yield return new DbParameterDefinition("area", value.Area?.Valor);
+		yield return new DbParameterDefinition("area", value.Area?.Value);
 		yield return new DbParameterDefinition("boundary", value.Contorno?.Valor.ToArray());
 	}
 

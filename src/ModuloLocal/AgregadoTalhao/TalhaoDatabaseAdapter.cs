@@ -20,7 +20,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloLocal.Ag
         public TalhaoSnapshot FromDataReader(MappedDbDataReader reader) {
             // Area and boundary are nullable columns; a null stays null here rather than becoming
             // zero or an empty geometry.
-            var area = reader.GetNullableFloat(TalhaoTableMapping.Area);
+            var area = reader.GetNullableDouble(TalhaoTableMapping.Area);
             var contornoByteArray = reader.GetBytes(TalhaoTableMapping.Contorno);
             var identidade = new IdentidadeTalhao(reader.GetInt32(TalhaoTableMapping.Identidade));
             var identidadeBloco = new IdentidadeBloco(reader.GetInt32(TalhaoTableMapping.Bloco));
