@@ -1,0 +1,48 @@
+using System;
+using System.Threading.Tasks;
+using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
+using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloVersionamento.AgregadoVersao;
+using Solribex.Dominio.Aplicacao.Versionamento;
+using Solribex.Infrastructure.Database.DataAccess;
+using Xunit;
+
+namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
+{
+    public sealed class ModuloVersionamentoTests
+    {
+        [Fact]
+        public async Task CriarEstruturaCriaATabelaDeVersao()
+        {
+            using var database = await TestDatabase.Create(new ModuloVersionamentoContainerBuilder());
+            var connectionManager = database.Get<ConnectionManager>();
+            Assert.True(await connectionManager.CheckIfTableExistsAsync("gicversion"));
+        }
+
+        [Fact]
+        public async Task RestaurarSemTabelaOuSemLinhasDaNulo()
+        {
+            using var database = await TestDatabase.Create(new ModuloVersionamentoContainerBuilder());
+            var connectionManager = database.Get<ConnectionManager>();
+            var leitura = database.Get<RepositorioLeituraVersao>();
+            await connectionManager.ExecuteAsync(null, "DROP TABLE \"gicversion\"", null, command => command.ExecuteNonQueryAsync());
+
+            Assert.Null(await leitura.Restaurar());
+            await database.Get<RepositorioInicializavel>().CriarEstrutura();
+            Assert.Null(await leitura.Restaurar());
+        }
+
+        [Fact]
+        public async Task RestaurarDaAVersaoMaisRecente()
+        {
+            using var database = await TestDatabase.Create(new ModuloVersionamentoContainerBuilder());
+            var escrita = database.Get<RepositorioVersao>();
+            var leitura = database.Get<RepositorioLeituraVersao>();
+
+            await escrita.Adicionar(new Versao(new Version(1, 0), new DateTime(2025, 1, 1, 0, 0, 0, DateTimeKind.Utc)));
+            Assert.Equal(new Version(1, 0), (await leitura.Restaurar()).Valor);
+            await escrita.Salvar(new Versao(new Version(1, 2, 3)));
+            await escrita.Adicionar(new Versao(new Version(0, 9), new DateTime(2024, 1, 1, 0, 0, 0, DateTimeKind.Utc)));
+            Assert.Equal(new Version(1, 2, 3), (await leitura.Restaurar()).Valor);
+        }
+    }
+}
