@@ -25,10 +25,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
             // RestaurarItems is called.
             return new ReceitaSnapshot(
                 identidade: new IdentidadeReceita(
-                    valor: reader.GetInt32("idrecipe")
+                    Valor: reader.GetInt32("idrecipe")
                 ),
                 nome:  new NomeEntidade(
-                    valor: reader.GetNotNullString("name")
+                    Valor: reader.GetNotNullString("name")
                 ),
                 version: reader.GetEntityVersion("version")
             );
