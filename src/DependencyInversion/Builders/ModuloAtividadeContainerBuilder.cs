@@ -35,7 +35,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInve
         /// elsewhere on this instance.
         /// </summary>
         public ModuloAtividadeContainerBuilder()
-            : base(GetRegistrations(), singletonService: true)
+            : base(GetRegistrations(), true)
         {
         }
 

@@ -93,7 +93,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividad
             yield return new DbParameterDefinition("maximumrpmwork", value.RpmMaximoTrabalho);
             yield return new DbParameterDefinition("minimumspeedwork", value.VelocidadeMinimaTrabalho?.Value);
             yield return new DbParameterDefinition("maximumspeedwork", value.VelocidadeMaximaTrabalho?.Value);
-            yield return new DbParameterDefinition("implement_recommencation", value.VelocidadeMaximaTrabalho);
+            yield return new DbParameterDefinition("implement_recommencation", value.RecomendacaoImplemento);
         }
         /// <summary>
         /// A snapshot is written through the base-entity overload, so its own Version is not part
