@@ -55,9 +55,10 @@ namespace Solribex.Validation
 
     public static class Verify
     {
-        public static void Operation(bool condition, string message)
+        /// <summary>Throws when the condition fails; the arguments name what failed, after the message.</summary>
+        public static void Operation(bool condition, string message, params object[] args)
         {
-            if (!condition) { throw new InvalidOperationException(message); }
+            if (!condition) { throw new InvalidOperationException(args.Length == 0 ? message : $"{message} ({string.Join(", ", args)})"); }
         }
     }
 

@@ -3,9 +3,19 @@ using System;
 
 namespace Solribex.Dominio.Modelo
 {
-    public sealed record NomeEntidade(string Valor);
+    public sealed record NomeEntidade
+    {
+        public NomeEntidade(string valor) => Valor = valor;
 
-    public sealed record NomeCurtoEntidade(string Valor);
+        public string Valor { get; }
+    }
+
+    public sealed record NomeCurtoEntidade
+    {
+        public NomeCurtoEntidade(string valor) => Valor = valor;
+
+        public string Valor { get; }
+    }
 
     /// <summary>A boundary, as the bytes of its shape.</summary>
     public sealed class Geometria

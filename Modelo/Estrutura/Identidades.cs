@@ -2,114 +2,324 @@
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloAtividade
 {
-    public sealed record IdentidadeAplicativo(int Valor);
+    public sealed record IdentidadeAplicativo
+    {
+        public IdentidadeAplicativo(int valor) => Valor = valor;
 
-    public sealed record IdentidadeAtividade(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeImplemento(int Valor);
+    public sealed record IdentidadeAtividade
+    {
+        public IdentidadeAtividade(int valor) => Valor = valor;
 
-    public sealed record IdentidadeOperacao(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeTipoAtividade(int Valor);
+    public sealed record IdentidadeImplemento
+    {
+        public IdentidadeImplemento(int valor) => Valor = valor;
 
-    public sealed record IdentidadeTipoImplemento(int Valor);
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeOperacao
+    {
+        public IdentidadeOperacao(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTipoAtividade
+    {
+        public IdentidadeTipoAtividade(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTipoImplemento
+    {
+        public IdentidadeTipoImplemento(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloLocal
 {
-    public sealed record IdentidadeBloco(int Valor);
+    public sealed record IdentidadeBloco
+    {
+        public IdentidadeBloco(int valor) => Valor = valor;
 
-    public sealed record IdentidadeFazenda(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeTalhao(int Valor);
+    public sealed record IdentidadeFazenda
+    {
+        public IdentidadeFazenda(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTalhao
+    {
+        public IdentidadeTalhao(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloProduto
 {
-    public sealed record IdentidadeCategoriaProduto(int Valor);
+    public sealed record IdentidadeCategoriaProduto
+    {
+        public IdentidadeCategoriaProduto(int valor) => Valor = valor;
 
-    public sealed record IdentidadeProduto(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeReceita(int Valor);
+    public sealed record IdentidadeProduto
+    {
+        public IdentidadeProduto(int valor) => Valor = valor;
 
-    public sealed record IdentidadeTipoProduto(int Valor);
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeReceita
+    {
+        public IdentidadeReceita(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTipoProduto
+    {
+        public IdentidadeTipoProduto(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloChecklist
 {
-    public sealed record IdentidadeChecklistImplemento(int Valor);
+    public sealed record IdentidadeChecklistImplemento
+    {
+        public IdentidadeChecklistImplemento(int valor) => Valor = valor;
 
-    public sealed record IdentidadeChecklistVeiculo(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeItemChecklistImplemento(int Valor);
+    public sealed record IdentidadeChecklistVeiculo
+    {
+        public IdentidadeChecklistVeiculo(int valor) => Valor = valor;
 
-    public sealed record IdentidadeItemChecklistVeiculo(int Valor);
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeItemChecklistImplemento
+    {
+        public IdentidadeItemChecklistImplemento(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeItemChecklistVeiculo
+    {
+        public IdentidadeItemChecklistVeiculo(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao
 {
-    public sealed record IdentidadeConfiguracaoOperacao(int Valor);
+    public sealed record IdentidadeConfiguracaoOperacao
+    {
+        public IdentidadeConfiguracaoOperacao(int valor) => Valor = valor;
 
-    public sealed record IdentidadeControlador(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeProdutoAplicacao(int Valor);
+    public sealed record IdentidadeControlador
+    {
+        public IdentidadeControlador(int valor) => Valor = valor;
 
-    public sealed record IdentidadeSecaoProdutoAplicacao(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeSecaoControlador(int Valor);
+    public sealed record IdentidadeProdutoAplicacao
+    {
+        public IdentidadeProdutoAplicacao(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeSecaoProdutoAplicacao
+    {
+        public IdentidadeSecaoProdutoAplicacao(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeSecaoControlador
+    {
+        public IdentidadeSecaoControlador(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloVeiculo
 {
-    public sealed record IdentidadeDispositivo(int Valor);
+    public sealed record IdentidadeDispositivo
+    {
+        public IdentidadeDispositivo(int valor) => Valor = valor;
 
-    public sealed record IdentidadeFrota(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeVeiculo(int Valor);
+    public sealed record IdentidadeFrota
+    {
+        public IdentidadeFrota(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeVeiculo
+    {
+        public IdentidadeVeiculo(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloEmpresa
 {
-    public sealed record IdentidadeEmpresa(int Valor);
+    public sealed record IdentidadeEmpresa
+    {
+        public IdentidadeEmpresa(int valor) => Valor = valor;
 
-    public sealed record IdentidadeFrenteTrabalho(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeTurno(int Valor);
+    public sealed record IdentidadeFrenteTrabalho
+    {
+        public IdentidadeFrenteTrabalho(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTurno
+    {
+        public IdentidadeTurno(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloEvento
 {
-    public sealed record IdentidadeEventoAlarme(int Valor);
+    public sealed record IdentidadeEventoAlarme
+    {
+        public IdentidadeEventoAlarme(int valor) => Valor = valor;
 
-    public sealed record IdentidadeEventoGasto(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeEventoManutencao(int Valor);
+    public sealed record IdentidadeEventoGasto
+    {
+        public IdentidadeEventoGasto(int valor) => Valor = valor;
 
-    public sealed record IdentidadeEventoOcupacao(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeEventoSensor(int Valor);
+    public sealed record IdentidadeEventoManutencao
+    {
+        public IdentidadeEventoManutencao(int valor) => Valor = valor;
 
-    public sealed record IdentidadeTipoEventoAlarme(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeTipoEventoGasto(int Valor);
+    public sealed record IdentidadeEventoOcupacao
+    {
+        public IdentidadeEventoOcupacao(int valor) => Valor = valor;
 
-    public sealed record IdentidadeTipoEventoManutencao(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadeTipoEventoOcupacao(int Valor);
+    public sealed record IdentidadeEventoSensor
+    {
+        public IdentidadeEventoSensor(int valor) => Valor = valor;
 
-    public sealed record IdentidadeTipoEventoSensor(int Valor);
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTipoEventoAlarme
+    {
+        public IdentidadeTipoEventoAlarme(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTipoEventoGasto
+    {
+        public IdentidadeTipoEventoGasto(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTipoEventoManutencao
+    {
+        public IdentidadeTipoEventoManutencao(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTipoEventoOcupacao
+    {
+        public IdentidadeTipoEventoOcupacao(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadeTipoEventoSensor
+    {
+        public IdentidadeTipoEventoSensor(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloPlanejamento
 {
-    public sealed record IdentidadeMicroPlanejamento(int Valor);
+    public sealed record IdentidadeMicroPlanejamento
+    {
+        public IdentidadeMicroPlanejamento(int valor) => Valor = valor;
 
-    public sealed record IdentidadeOrdemServico(int Valor);
+        public int Valor { get; }
+    }
 
-    public sealed record IdentidadePlanejamento(int Valor);
+    public sealed record IdentidadeOrdemServico
+    {
+        public IdentidadeOrdemServico(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
+
+    public sealed record IdentidadePlanejamento
+    {
+        public IdentidadePlanejamento(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }
 
 namespace Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloPessoa
 {
-    public sealed record IdentidadePessoa(int Valor);
+    public sealed record IdentidadePessoa
+    {
+        public IdentidadePessoa(int valor) => Valor = valor;
+
+        public int Valor { get; }
+    }
 }

@@ -1,10 +1,10 @@
-using System;
 using System.Collections.Generic;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloAtividade.AgregadoOperacao;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloAtividade;
 using Solribex.Dominio.Modelo;
 using Solribex.Domain.Infrastructure.Database;
 using Solribex.Infrastructure.Database.DataTransfer;
+using Solribex.Validation;
 using static Solribex.Capacidade.Dominio.Campo.Modelo.ModuloAtividade.AgregadoOperacao.PrevencaoDeRisco;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividade.AgregadoOperacao
@@ -22,11 +22,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividad
         {
             var nome = reader.GetString("name");
             // The name column is checked for null before a NomeEntidade is built from it, so a row
-            // with no name fails here, naming Operacao; only such a row reads the message resource.
-            if (nome is null)
-            {
-                throw new InvalidOperationException($"{Strings.DatabaseAdapterNomeEntidadeNulo} ({nameof(Operacao)})");
-            }
+            // with no name fails here, naming Operacao.
+            Verify.Operation(nome is not null, Strings.DatabaseAdapterNomeEntidadeNulo, nameof(Operacao));
 
             return new OperacaoSnapshot(
                 new IdentidadeOperacao(reader.GetInt32("idoperation")),

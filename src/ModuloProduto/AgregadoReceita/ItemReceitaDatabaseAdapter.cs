@@ -17,7 +17,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
         {
             return new ItemReceita(
                 produto: new IdentidadeProduto(
-                    Valor: reader.GetInt32("idproduct")
+                    valor: reader.GetInt32("idproduct")
                 ),
                 concentracao: new Estrutura.Modelo.Porcentagem(
                     valor: reader.GetFloat("concentration")

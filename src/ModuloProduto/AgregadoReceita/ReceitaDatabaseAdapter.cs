@@ -25,10 +25,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
             // RestaurarItems is called.
             return new ReceitaSnapshot(
                 identidade: new IdentidadeReceita(
-                    Valor: reader.GetInt32("idrecipe")
+                    valor: reader.GetInt32("idrecipe")
                 ),
                 nome:  new NomeEntidade(
-                    Valor: reader.GetNotNullString("name")
+                    valor: reader.GetNotNullString("name")
                 ),
                 version: reader.GetEntityVersion("version")
             );

@@ -50,7 +50,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
             return new ItemReceita[] 
             {
                 new ItemReceita(
-                    produto: new IdentidadeProduto(Valor: -1),
+                    produto: new IdentidadeProduto(valor: -1),
                     concentracao: Porcentagem.Cem
                 )
             };
