@@ -11,7 +11,7 @@ using System.Collections.Generic;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloContrato.AgregadoContratoTatico
 {
-	internal sealed class ContratoTaticoDatabaseAdapter : DatabaseAdapter<ContratoTaticoSnapshot>
+	internal sealed class ContratoTaticoDatabaseAdapter : DatabaseAdapter<ContratoTaticoSnapshot>, ObjectToDatabaseAdapter<ContratoTatico>, ObjectToDatabaseAdapter<IdentidadeContratoTatico>
 	{
 		/// <summary>
 		/// Builds a tactical contract snapshot; the identity is the micro-planning and activity

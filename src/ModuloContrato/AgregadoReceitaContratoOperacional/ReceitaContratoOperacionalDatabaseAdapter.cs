@@ -12,7 +12,7 @@ using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloProduto.AgregadoProduto;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloContrato.AgregadoReceitaContratoOperacional
 {
-	internal sealed class ReceitaContratoOperacionalDatabaseAdapter : DatabaseAdapter<ReceitaContratoOperacionalSnapshot>
+	internal sealed class ReceitaContratoOperacionalDatabaseAdapter : DatabaseAdapter<ReceitaContratoOperacionalSnapshot>, ObjectToDatabaseAdapter<ReceitaContratoOperacional>, ObjectToDatabaseAdapter<IdentidadeReceitaContratoOperacional>
 	{
 		/// <summary>
 		/// Builds a snapshot from one row; the three key columns form the composite identity, and
