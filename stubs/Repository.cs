@@ -202,10 +202,15 @@ namespace Solribex.Infrastructure.Database.RepositoryServicing.Factories
             var parts = Mapping.Columns.Select(ColumnDefinition).ToList();
             parts.Add($"PRIMARY KEY ({string.Join(", ", Mapping.KeyColumns.Select(c => Quote(c.Name)))})");
             parts.AddRange(Mapping.Columns.Where(c => c.IsIndexed && !c.IsKey).Select(c => $"UNIQUE ({Quote(c.Name)})"));
-            foreach (var association in Mapping.Associations)
+            foreach (var group in Mapping.Associations.GroupBy(association => association.AssociatedMapping))
             {
-                var associated = (TableMapping)Activator.CreateInstance(association.AssociatedMapping);
-                parts.Add($"FOREIGN KEY ({Quote(association.Column)}) REFERENCES {Quote(associated.TableName)} ({Quote(association.AssociatedColumn)})");
+                var associated = (TableMapping)Activator.CreateInstance(group.Key);
+                // Associations that name, column by column, the whole composite key of the other table are one foreign key.
+                var composite = group.Count() > 1 && group.Select(a => a.AssociatedColumn).OrderBy(c => c).SequenceEqual(associated.KeyColumns.Select(c => c.Name).OrderBy(c => c));
+                foreach (var references in composite ? new[] { group.ToArray() } : group.Select(association => new[] { association }))
+                {
+                    parts.Add($"FOREIGN KEY ({string.Join(", ", references.Select(a => Quote(a.Column)))}) REFERENCES {Quote(associated.TableName)} ({string.Join(", ", references.Select(a => Quote(a.AssociatedColumn)))})");
+                }
             }
             return $"CREATE TABLE IF NOT EXISTS {Table} ({string.Join(", ", parts)})";
         }
