@@ -71,5 +71,9 @@ namespace Solribex.Infrastructure.DependencyInversion
                     services.AddSingleton(contract, provider => provider.GetRequiredService<T>());
                 }
             });
+
+        /// <summary>As <see cref="CreateSingleton{T}()"/>; the stand-in knows only unnamed registrations, so the name must be null.</summary>
+        protected static ContainerRegistration CreateSingleton<T>(string name) where T : class =>
+            name == null ? CreateSingleton<T>() : throw new NotSupportedException("Named registrations are not part of the stand-in.");
     }
 }
