@@ -38,7 +38,7 @@ internal sealed class ConfiguracaoOperacaoDatabaseAdapter :
     }
 
     /// <summary>
-    /// Writes the key and name but not the operation id or version.
+    /// Writes the key, the operation id and the name but not the version.
     /// </summary>
     public IEnumerable<DbParameterDefinition> ToDbParameters(ConfiguracaoOperacao value)
     {
@@ -47,6 +47,7 @@ internal sealed class ConfiguracaoOperacaoDatabaseAdapter :
             yield return param;
         }
 
+        yield return new DbParameterDefinition("idoperation", value.Operacao.Valor);
         yield return new DbParameterDefinition("name", value.Nome.Valor);
     }
 

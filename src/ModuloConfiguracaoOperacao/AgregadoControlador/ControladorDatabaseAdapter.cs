@@ -39,8 +39,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         }
 
         /// <summary>
-        /// Emits the identity, then the controlling number, then the name. The section identity is
-        /// not emitted, so a save never changes which section owns the controller.
+        /// Emits the identity, then the section identity, then the controlling number, then the
+        /// name.
         /// </summary>
         public IEnumerable<DbParameterDefinition> ToDbParameters(Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoControlador.Controlador value)
         {
@@ -48,6 +48,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             {
                 yield return record;
             }
+            yield return new DbParameterDefinition("idproductapplicationsection", value.SecaoProdutoAplicacao.Valor);
             yield return new DbParameterDefinition("controlling_number", value.NumeroControlador.Valor);
             yield return new DbParameterDefinition("name", value.Nome.Valor);
         }

@@ -21,9 +21,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
                                                             ObjectToDatabaseAdapter<IdentidadeProdutoAplicacao>
     {
         /// <summary>
-        /// The configuration identity and version are read here but never written back by
-        /// ToDbParameters. A null name column fails in GetNotNullString instead of producing an
-        /// empty name.
+        /// The version is read here but never written back by ToDbParameters. A null name column
+        /// fails in GetNotNullString instead of producing an empty name.
         /// </summary>
         public ProdutoAplicacaoSnapshot FromDataReader(MappedDbDataReader reader)
         {
@@ -39,8 +38,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         }
 
         /// <summary>
-        /// The identity parameter always comes first, followed by the name. The configuration
-        /// identity is not emitted, so updates cannot move a product to another configuration.
+        /// The identity parameter always comes first, followed by the configuration identity and
+        /// the name.
         /// </summary>
         public IEnumerable<DbParameterDefinition> ToDbParameters(Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoProdutoAplicacao.ProdutoAplicacao value)
         {
@@ -48,6 +47,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             {
                 yield return record;
             }
+            yield return new DbParameterDefinition("idoperationconfiguration", value.ConfiguracaoOperacao.Valor);
             yield return new DbParameterDefinition("name", value.Nome.Valor);
         }
 

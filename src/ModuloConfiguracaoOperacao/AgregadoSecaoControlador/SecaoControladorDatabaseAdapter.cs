@@ -13,7 +13,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     /// Maps controller section rows to snapshots and back to parameters. It uses the same field
     /// layout as the product application section adapter, but with controller column names.
     /// </summary>
-    internal sealed class SecaoControladorDatabaseAdapter : DatabaseAdapter<SecaoControladorSnapshot>
+    internal sealed class SecaoControladorDatabaseAdapter : DatabaseAdapter<SecaoControladorSnapshot>, ObjectToDatabaseAdapter<SecaoControladorDominio>, ObjectToDatabaseAdapter<SecaoControladorIdentidade>
     {
         public SecaoControladorSnapshot FromDataReader
         (
@@ -83,7 +83,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         }
 
         /// <summary>
-        /// Order: key, name, X offset, Y offset, width. Name is taken from Nome.Valor and width
+        /// Order: key, controller, name, X offset, Y offset, width. Name is taken from Nome.Valor and width
         /// from Largura.Value as raw values.
         /// </summary>
         public IEnumerable<DbParameterDefinition> ToDbParameters
@@ -95,6 +95,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             {
                 yield return identidade;
             }
+
+            yield return new DbParameterDefinition("idcontroller", value.Controlador.Valor);
 
             yield return new DbParameterDefinition("name", value.Nome.Valor);
 

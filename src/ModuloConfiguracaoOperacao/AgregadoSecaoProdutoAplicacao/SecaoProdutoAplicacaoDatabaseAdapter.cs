@@ -14,7 +14,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     /// identities into named command parameters. The column names used here must match the table
     /// columns exactly.
     /// </summary>
-    internal sealed class SecaoProdutoAplicacaoDatabaseAdapter : DatabaseAdapter<SecaoProdutoAplicacaoSnapshot>
+    internal sealed class SecaoProdutoAplicacaoDatabaseAdapter : DatabaseAdapter<SecaoProdutoAplicacaoSnapshot>, ObjectToDatabaseAdapter<SecaoProdutoAplicacaoDominio>, ObjectToDatabaseAdapter<SecaoProdutoAplicacaoIdentidade>
     {
         public SecaoProdutoAplicacaoSnapshot FromDataReader
         (
@@ -84,9 +84,9 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         }
 
         /// <summary>
-        /// Parameters come out lazily in this order: identity, name, X offset, Y offset, width. The
-        /// identity is reused from the overload above so the key column name is defined in one
-        /// place.
+        /// Parameters come out lazily in this order: identity, product, name, X offset, Y offset,
+        /// width. The identity is reused from the overload above so the key column name is defined
+        /// in one place.
         /// </summary>
         public IEnumerable<DbParameterDefinition> ToDbParameters
         (
@@ -97,6 +97,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             {
                 yield return identidade;
             }
+
+            yield return new DbParameterDefinition("idproductapplication", value.ProdutoAplicacao.Valor);
 
             yield return new DbParameterDefinition("name", value.Nome.Valor);
 

@@ -17,7 +17,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     /// match the controller sensor table.
     /// </summary>
     internal sealed class SensorControladorDatabaseAdapter
-        : DatabaseAdapter<SensorControladorSnapshot>
+        : DatabaseAdapter<SensorControladorSnapshot>, ObjectToDatabaseAdapter<SensorControlador>, ObjectToDatabaseAdapter<IdentidadeSensorControlador>
     {
         /// <summary>
         /// Identity is composite: the controller id from "idcontroller" plus the sensor event id

@@ -17,7 +17,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     /// names here must match the table the factories create.
     /// </summary>
     internal sealed class SensorProdutoAplicacaoDatabaseAdapter
-        : DatabaseAdapter<SensorProdutoAplicacaoSnapshot>
+        : DatabaseAdapter<SensorProdutoAplicacaoSnapshot>, ObjectToDatabaseAdapter<SensorProdutoAplicacao>, ObjectToDatabaseAdapter<IdentidadeSensorProdutoAplicacao>
     {
         /// <summary>
         /// Identity is composite: the product application id plus the sensor event id, read from
