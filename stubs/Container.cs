@@ -71,5 +71,9 @@ namespace Solribex.Infrastructure.DependencyInversion
                     services.AddSingleton(contract, provider => provider.GetRequiredService<T>());
                 }
             });
+
+        /// <summary>As <see cref="CreateSingleton{T}()"/> when the name is null; otherwise T alone, keyed by the name.</summary>
+        protected static ContainerRegistration CreateSingleton<T>(string name) where T : class =>
+            name == null ? CreateSingleton<T>() : new ContainerRegistration(typeof(T), services => services.AddKeyedSingleton<T>(name));
     }
 }

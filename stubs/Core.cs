@@ -18,6 +18,12 @@ namespace Solribex
         public static ConfiguredTaskAwaitable<T> NoSync<T>(this Task<T> task) => task.ConfigureAwait(false);
     }
 
+    /// <summary>
+    /// Named by a `using static` in src; NoSync itself comes from <see cref="TaskExtensions"/>,
+    /// which the enclosing namespace already brings into scope.
+    /// </summary>
+    public static class _ThreadingExtensions { }
+
     public static class EnumerableExtensions
     {
         public static IEnumerable<T> OrEmptyIfNull<T>(this IEnumerable<T> source) => source ?? Enumerable.Empty<T>();

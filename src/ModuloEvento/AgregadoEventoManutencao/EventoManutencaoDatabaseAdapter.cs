@@ -10,7 +10,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloEvento.A
     /// <summary>
     /// Maps maintenance events to and from table rows, including the nullable default value column.
     /// </summary>
-    internal sealed class EventoManutencaoDatabaseAdapter : DatabaseAdapter<EventoManutencaoSnapshot>
+    internal sealed class EventoManutencaoDatabaseAdapter : DatabaseAdapter<EventoManutencaoSnapshot>, ObjectToDatabaseAdapter<EventoManutencao>, ObjectToDatabaseAdapter<Estrutura.Modelo.ModuloEvento.IdentidadeEventoManutencao>
     {
         /// <summary>
         /// The warning is suppressed because Value is read only after HasValue has been checked.

@@ -10,7 +10,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloEvento.A
     /// Maps occupancy events to and from table rows; the column names here must match the table
     /// created by the repository's create-table factory.
     /// </summary>
-    internal sealed class EventoOcupacaoDatabaseAdapter : DatabaseAdapter<EventoOcupacaoSnapshot>
+    internal sealed class EventoOcupacaoDatabaseAdapter : DatabaseAdapter<EventoOcupacaoSnapshot>, ObjectToDatabaseAdapter<EventoOcupacao>, ObjectToDatabaseAdapter<Estrutura.Modelo.ModuloEvento.IdentidadeEventoOcupacao>
     {
         public EventoOcupacaoSnapshot FromDataReader(MappedDbDataReader reader)
         {
