@@ -10,19 +10,13 @@ namespace Solribex
     /// <summary>The "no value" type of requests and commands that take nothing.</summary>
     public struct Void { }
 
-    public static class TaskExtensions
+    public static class _ThreadingExtensions
     {
         /// <summary>Awaits without coming back to the caller's synchronization context.</summary>
         public static ConfiguredTaskAwaitable NoSync(this Task task) => task.ConfigureAwait(false);
 
         public static ConfiguredTaskAwaitable<T> NoSync<T>(this Task<T> task) => task.ConfigureAwait(false);
     }
-
-    /// <summary>
-    /// Named by a `using static` in src; NoSync itself comes from <see cref="TaskExtensions"/>,
-    /// which the enclosing namespace already brings into scope.
-    /// </summary>
-    public static class _ThreadingExtensions { }
 
     public static class EnumerableExtensions
     {
