@@ -71,5 +71,16 @@ namespace Solribex.Infrastructure.DependencyInversion
                     services.AddSingleton(contract, provider => provider.GetRequiredService<T>());
                 }
             });
+
+        /// <summary>As <see cref="CreateSingleton{T}()"/>, built by the given factory; a null factory lets the container build it.</summary>
+        protected static ContainerRegistration CreateSingleton<T>(Func<IServiceProvider, T> factory) where T : class =>
+            factory == null ? CreateSingleton<T>() : new ContainerRegistration(typeof(T), services =>
+            {
+                services.AddSingleton(factory);
+                foreach (var contract in typeof(T).GetInterfaces())
+                {
+                    services.AddSingleton(contract, provider => provider.GetRequiredService<T>());
+                }
+            });
     }
 }
