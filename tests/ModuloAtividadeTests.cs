@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloAtividade.AgregadoAplicativo;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloAtividade.AgregadoAtividade;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloAtividade.AgregadoFrotaAtividade;
@@ -27,7 +26,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
 {
     public sealed class ModuloAtividadeTests
     {
-        private static Task<TestDatabase> Banco() => TestDatabase.Create(new ModuloAtividadeContainerBuilder());
+        private static Task<TestDatabase> Banco() => TestDatabase.Create();
 
         [Fact]
         public async Task Aplicativo()

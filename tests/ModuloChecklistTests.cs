@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloChecklist.AgregadoChecklistImplemento;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloChecklist.AgregadoChecklistVeiculo;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloChecklist.AgregadoItemChecklistImplemento;
@@ -18,7 +17,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ChecklistImplemento()
         {
-            using var database = await TestDatabase.Create(new ModuloChecklistContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioChecklistImplemento>();
             var leitura = database.Get<RepositorioLeituraChecklistImplemento>();
             var repositorio = new Repositorio<ChecklistImplemento, IdentidadeChecklistImplemento>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -36,7 +35,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ChecklistVeiculo()
         {
-            using var database = await TestDatabase.Create(new ModuloChecklistContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioChecklistVeiculo>();
             var leitura = database.Get<RepositorioLeituraChecklistVeiculo>();
             var repositorio = new Repositorio<ChecklistVeiculo, IdentidadeChecklistVeiculo>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -54,7 +53,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ItemChecklistImplemento()
         {
-            using var database = await TestDatabase.Create(new ModuloChecklistContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioItemChecklistImplemento>();
             var leitura = database.Get<RepositorioLeituraItemChecklistImplemento>();
             var repositorio = new Repositorio<ItemChecklistImplemento, IdentidadeItemChecklistImplemento>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -73,7 +72,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ItemChecklistVeiculo()
         {
-            using var database = await TestDatabase.Create(new ModuloChecklistContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioItemChecklistVeiculo>();
             var leitura = database.Get<RepositorioLeituraItemChecklistVeiculo>();
             var repositorio = new Repositorio<ItemChecklistVeiculo, IdentidadeItemChecklistVeiculo>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoConfiguracaoOperacao;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoControlador;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoProdutoAplicacao;
@@ -23,7 +22,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
     {
         private static readonly NomeEntidade Outro = new NomeEntidade("Outro");
 
-        private static Task<TestDatabase> Banco() => TestDatabase.Create(new ModuloConfiguracaoOperacaoContainerBuilder());
+        private static Task<TestDatabase> Banco() => TestDatabase.Create();
 
         [Fact]
         public async Task ConfiguracaoOperacao()

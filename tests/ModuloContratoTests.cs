@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloContrato.AgregadoContratoEstrategico;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloContrato.AgregadoContratoOperacional;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloContrato.AgregadoContratoTatico;
@@ -29,7 +28,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         private static readonly IdentidadeContratoOperacional Operacional = new IdentidadeContratoOperacional(new IdentidadeOrdemServico(1), new IdentidadeOperacao(2));
         private static readonly IdentidadeMissao IdMissao = new IdentidadeMissao(Operacional, new IdentidadeTalhao(3));
 
-        private static Task<TestDatabase> Criar() => TestDatabase.Create(new ModuloContratoContainerBuilder(), new ModuloMissaoContainerBuilder());
+        private static Task<TestDatabase> Criar() => TestDatabase.Create();
 
         /// <summary>The recipe and mission tables refer to a composite key as a whole: SQLite accepts their foreign keys.</summary>
         [Fact]

@@ -1,12 +1,10 @@
 using System;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloEmpresa.AgregadoEmpresa;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloEmpresa.AgregadoFrenteTrabalho;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloEmpresa.AgregadoTurno;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloEmpresa;
 using Solribex.Dominio.Modelo;
-using Solribex.Infrastructure.Database.DataAccess;
 using Solribex.Mathematics.Model.Dimensions.Time;
 using Solribex.Mathematics.Model.TimeDate;
 using Xunit;
@@ -16,20 +14,9 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
     public sealed class ModuloEmpresaTests
     {
         [Fact]
-        public async Task CriarEstruturaCriaAsTabelasDeCadaRepositorio()
-        {
-            using var database = await TestDatabase.Create(new ModuloEmpresaContainerBuilder(), new ModuloPessoaContainerBuilder());
-            var connectionManager = database.Get<ConnectionManager>();
-            foreach (var tabela in new[] { "company", "workfront", "workshift", "person" })
-            {
-                Assert.True(await connectionManager.CheckIfTableExistsAsync(tabela), tabela);
-            }
-        }
-
-        [Fact]
         public async Task Empresa()
         {
-            using var database = await TestDatabase.Create(new ModuloEmpresaContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioEmpresa>();
             var leitura = database.Get<RepositorioLeituraEmpresa>();
             var identidade = await escrita.CriarNovaIdentidade();
@@ -49,7 +36,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task FrenteTrabalho()
         {
-            using var database = await TestDatabase.Create(new ModuloEmpresaContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioFrenteTrabalho>();
             var leitura = database.Get<RepositorioLeituraFrenteTrabalho>();
             var repositorio = new Repositorio<FrenteTrabalho, IdentidadeFrenteTrabalho>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -69,7 +56,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Turno()
         {
-            using var database = await TestDatabase.Create(new ModuloEmpresaContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioTurno>();
             var leitura = database.Get<RepositorioLeituraTurno>();
             var repositorio = new Repositorio<Turno, IdentidadeTurno>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);

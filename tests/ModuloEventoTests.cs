@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloEvento.AgregadoEventoAlarme;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloEvento.AgregadoEventoGasto;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloEvento.AgregadoEventoManutencao;
@@ -52,7 +51,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoEventoAlarme()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var r = database.Get<RepositorioTipoEventoAlarme>();
             var (restaurado, _) = await Ciclo<TipoEventoAlarme, IdentidadeTipoEventoAlarme>(new(r.Adicionar, r.Restaurar, r.Salvar, r.Remover, r.Existe),
                 r.CriarNovaIdentidade, r.NomeExiste, (id, nome) => new TipoEventoAlarme(id, nome));
@@ -62,7 +61,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoEventoGasto()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var (r, l) = (database.Get<RepositorioTipoEventoGasto>(), database.Get<RepositorioLeituraTipoEventoGasto>());
             var (restaurado, _) = await Ciclo<TipoEventoGasto, IdentidadeTipoEventoGasto>(new(r.Adicionar, l.Restaurar, r.Salvar, r.Remover, l.Existe),
                 r.CriarNovaIdentidade, l.NomeExiste, (id, nome) => new TipoEventoGasto(id, nome));
@@ -72,7 +71,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoEventoManutencao()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var (r, l) = (database.Get<RepositorioTipoEventoManutencao>(), database.Get<RepositorioLeituraTipoEventoManutencao>());
             var (restaurado, _) = await Ciclo<TipoEventoManutencao, IdentidadeTipoEventoManutencao>(new(r.Adicionar, l.Restaurar, r.Salvar, r.Remover, l.Existe),
                 r.CriarNovaIdentidade, l.NomeExiste, (id, nome) => new TipoEventoManutencao(id, nome));
@@ -82,7 +81,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoEventoOcupacao()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var (r, l) = (database.Get<RepositorioTipoEventoOcupacao>(), database.Get<RepositorioLeituraTipoEventoOcupacao>());
             var (restaurado, outro) = await Ciclo<TipoEventoOcupacao, IdentidadeTipoEventoOcupacao>(new(r.Adicionar, l.Restaurar, r.Salvar, r.Remover, l.Existe),
                 r.CriarNovaIdentidade, l.NomeExiste, (id, nome) => new TipoEventoOcupacao(id, nome, nome == Primeiro ? ClassificacaoTipoEventoOcupacao.Parada : ClassificacaoTipoEventoOcupacao.Produtiva));
@@ -94,7 +93,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoEventoSensor()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var (r, l) = (database.Get<RepositorioTipoEventoSensor>(), database.Get<RepositorioLeituraTipoEventoSensor>());
             var (restaurado, _) = await Ciclo<TipoEventoSensor, IdentidadeTipoEventoSensor>(new(r.Adicionar, l.Restaurar, r.Salvar, r.Remover, l.Existe),
                 r.CriarNovaIdentidade, l.NomeExiste, (id, nome) => new TipoEventoSensor(id, nome));
@@ -104,7 +103,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task EventoAlarme()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var (r, l) = (database.Get<RepositorioEventoAlarme>(), database.Get<RepositorioLeituraEventoAlarme>());
             var tipo = new IdentidadeTipoEventoAlarme(3);
             var (restaurado, outro) = await Ciclo<EventoAlarme, IdentidadeEventoAlarme>(new(r.Adicionar, l.Restaurar, r.Salvar, r.Remover, l.Existe),
@@ -116,7 +115,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task EventoGasto()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var (r, l) = (database.Get<RepositorioEventoGasto>(), database.Get<RepositorioLeituraEventoGasto>());
             var tipo = new IdentidadeTipoEventoGasto(3);
             var (restaurado, outro) = await Ciclo<EventoGasto, IdentidadeEventoGasto>(new(r.Adicionar, l.Restaurar, r.Salvar, r.Remover, l.Existe),
@@ -128,7 +127,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task EventoManutencao()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var (r, l) = (database.Get<RepositorioEventoManutencao>(), database.Get<RepositorioLeituraEventoManutencao>());
             var tipo = new IdentidadeTipoEventoManutencao(3);
             var (restaurado, outro) = await Ciclo<EventoManutencao, IdentidadeEventoManutencao>(new(r.Adicionar, l.Restaurar, r.Salvar, r.Remover, l.Existe),
@@ -140,7 +139,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task EventoOcupacao()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var (r, l) = (database.Get<RepositorioEventoOcupacao>(), database.Get<RepositorioLeituraEventoOcupacao>());
             var tipo = new IdentidadeTipoEventoOcupacao(3);
             var (restaurado, _) = await Ciclo<EventoOcupacao, IdentidadeEventoOcupacao>(new(r.Adicionar, l.Restaurar, r.Salvar, r.Remover, l.Existe),
@@ -151,7 +150,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task EventoSensor()
         {
-            using var database = await TestDatabase.Create(new ModuloEventoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var r = database.Get<RepositorioEventoSensor>();
             var tipo = new IdentidadeTipoEventoSensor(3);
             var (restaurado, outro) = await Ciclo<EventoSensor, IdentidadeEventoSensor>(new(r.Adicionar, r.Restaurar, r.Salvar, r.Remover, r.Existe),

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloLocal.AgregadoBloco;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloLocal.AgregadoFazenda;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloLocal.AgregadoTalhao;
@@ -19,7 +18,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Fazenda()
         {
-            using var database = await TestDatabase.Create(new ModuloLocalContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioFazenda>();
             var leitura = database.Get<RepositorioLeituraFazenda>();
             var repositorio = new Repositorio<Fazenda, IdentidadeFazenda>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -43,7 +42,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Bloco()
         {
-            using var database = await TestDatabase.Create(new ModuloLocalContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioBloco>();
             var leitura = database.Get<RepositorioLeituraBloco>();
             var repositorio = new Repositorio<Bloco, IdentidadeBloco>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -67,7 +66,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Talhao()
         {
-            using var database = await TestDatabase.Create(new ModuloLocalContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioTalhao>();
             var leitura = database.Get<RepositorioLeituraTalhao>();
             var repositorio = new Repositorio<Talhao, IdentidadeTalhao>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloPessoa.AgregadoPessoa;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloEmpresa;
@@ -15,7 +14,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Pessoa()
         {
-            using var database = await TestDatabase.Create(new ModuloPessoaContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioPessoa>();
             var leitura = database.Get<RepositorioLeituraPessoa>();
             var repositorio = new Repositorio<Pessoa, IdentidadePessoa>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloPlanejamento.AgregadoFrenteTrabalhoMicroPlanejamento;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloPlanejamento.AgregadoFrenteTrabalhoOrdemServico;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloPlanejamento.AgregadoFrenteTrabalhoPlanejamento;
@@ -24,7 +23,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Planejamento()
         {
-            using var database = await TestDatabase.Create(new ModuloPlanejamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioPlanejamento>();
             var leitura = database.Get<RepositorioLeituraPlanejamento>();
             var repositorio = new Repositorio<Planejamento, IdentidadePlanejamento>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -44,7 +43,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task MicroPlanejamento()
         {
-            using var database = await TestDatabase.Create(new ModuloPlanejamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioMicroPlanejamento>();
             var leitura = database.Get<RepositorioLeituraMicroPlanejamento>();
             var repositorio = new Repositorio<MicroPlanejamento, IdentidadeMicroPlanejamento>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -68,7 +67,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task OrdemServico()
         {
-            using var database = await TestDatabase.Create(new ModuloPlanejamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioOrdemServico>();
             var leitura = database.Get<RepositorioLeituraOrdemServico>();
             var repositorio = new Repositorio<OrdemServico, IdentidadeOrdemServico>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -94,7 +93,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task FrenteTrabalhoPlanejamento()
         {
-            using var database = await TestDatabase.Create(new ModuloPlanejamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioFrenteTrabalhoPlanejamento>();
             var leitura = database.Get<RepositorioLeituraFrenteTrabalhoPlanejamento>();
             var identidade = new IdentidadeFrenteTrabalhoPlanejamento(new IdentidadeFrenteTrabalho(1), new IdentidadePlanejamento(2));
@@ -109,7 +108,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task FrenteTrabalhoMicroPlanejamento()
         {
-            using var database = await TestDatabase.Create(new ModuloPlanejamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioFrenteTrabalhoMicroPlanejamento>();
             var leitura = database.Get<RepositorioLeituraFrenteTrabalhoMicroPlanejamento>();
             var identidade = new IdentidadeFrenteTrabalhoMicroPlanejamento(new IdentidadeFrenteTrabalho(1), new IdentidadeMicroPlanejamento(2));
@@ -124,7 +123,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task FrenteTrabalhoOrdemServico()
         {
-            using var database = await TestDatabase.Create(new ModuloPlanejamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioFrenteTrabalhoOrdemServico>();
             var leitura = database.Get<RepositorioLeituraFrenteTrabalhoOrdemServico>();
             var identidade = new IdentidadeFrenteTrabalhoOrdemServico(new IdentidadeFrenteTrabalho(1), new IdentidadeOrdemServico(2));
@@ -139,7 +138,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Motorista()
         {
-            using var database = await TestDatabase.Create(new ModuloPlanejamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioMotorista>();
             var leitura = database.Get<RepositorioLeituraMotorista>();
             var identidade = new IdentidadeMotorista(new IdentidadePessoa(5), new IdentidadeVeiculo(8));
@@ -159,7 +158,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task MotoristaComContextoDoChamador()
         {
-            using var database = await TestDatabase.Create(new ModuloPlanejamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioMotorista>();
             var leitura = database.Get<RepositorioLeituraMotorista>();
             var connectionManager = database.Get<ConnectionManager>();

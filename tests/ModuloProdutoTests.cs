@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.AgregadoReceita;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloProduto.AgregadoCategoriaProduto;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloProduto.AgregadoProduto;
@@ -20,7 +19,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task CategoriaProduto()
         {
-            using var database = await TestDatabase.Create(new ModuloProdutoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioCategoriaProduto>();
             var leitura = database.Get<RepositorioLeituraCategoriaProduto>();
             var repositorio = new Repositorio<CategoriaProduto, IdentidadeCategoriaProduto>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -39,7 +38,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoProduto()
         {
-            using var database = await TestDatabase.Create(new ModuloProdutoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioTipoProduto>();
             var leitura = database.Get<RepositorioLeituraTipoProduto>();
             var repositorio = new Repositorio<TipoProduto, IdentidadeTipoProduto>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -59,7 +58,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Produto()
         {
-            using var database = await TestDatabase.Create(new ModuloProdutoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioProduto>();
             var leitura = database.Get<RepositorioLeituraProduto>();
             var repositorio = new Repositorio<Produto, IdentidadeProduto>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -80,7 +79,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Receita()
         {
-            using var database = await TestDatabase.Create(new ModuloProdutoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioReceita>();
             var leitura = database.Get<RepositorioLeituraReceita>();
             var repositorio = new Repositorio<Receita, IdentidadeReceita>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -106,7 +105,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ReceitaNuncaAdicionadaNaoPodeSerSalvaNemRemovida()
         {
-            using var database = await TestDatabase.Create(new ModuloProdutoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioReceita>();
             var receita = new Receita(await escrita.CriarNovaIdentidade(), new NomeEntidade("Nova"), new[] { Item(1, 50f) });
 

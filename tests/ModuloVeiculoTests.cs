@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloVeiculo.AgregadoDispositivo;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloVeiculo.AgregadoFrota;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloVeiculo.AgregadoVeiculo;
@@ -20,7 +19,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Veiculo()
         {
-            using var database = await TestDatabase.Create(new ModuloVeiculoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioVeiculo>();
             var leitura = database.Get<RepositorioLeituraVeiculo>();
             var repositorio = new Repositorio<Veiculo, IdentidadeVeiculo>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -50,7 +49,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Frota()
         {
-            using var database = await TestDatabase.Create(new ModuloVeiculoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioFrota>();
             var leitura = database.Get<RepositorioLeituraFrota>();
             var repositorio = new Repositorio<Frota, IdentidadeFrota>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -71,7 +70,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Dispositivo()
         {
-            using var database = await TestDatabase.Create(new ModuloVeiculoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioDispositivo>();
             var leitura = database.Get<RepositorioLeituraDispositivo>();
             var repositorio = new Repositorio<Dispositivo, IdentidadeDispositivo>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);

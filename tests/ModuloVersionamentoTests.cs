@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloVersionamento.AgregadoVersao;
 using Solribex.Dominio.Aplicacao.Versionamento;
 using Solribex.Infrastructure.Database.DataAccess;
@@ -13,7 +12,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task CriarEstruturaCriaATabelaDeVersao()
         {
-            using var database = await TestDatabase.Create(new ModuloVersionamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var connectionManager = database.Get<ConnectionManager>();
             Assert.True(await connectionManager.CheckIfTableExistsAsync("gicversion"));
         }
@@ -21,7 +20,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task RestaurarSemTabelaOuSemLinhasDaNulo()
         {
-            using var database = await TestDatabase.Create(new ModuloVersionamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var connectionManager = database.Get<ConnectionManager>();
             var leitura = database.Get<RepositorioLeituraVersao>();
             await connectionManager.ExecuteAsync(null, "DROP TABLE \"gicversion\"", null, command => command.ExecuteNonQueryAsync());
@@ -34,7 +33,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task RestaurarDaAVersaoMaisRecente()
         {
-            using var database = await TestDatabase.Create(new ModuloVersionamentoContainerBuilder());
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioVersao>();
             var leitura = database.Get<RepositorioLeituraVersao>();
 

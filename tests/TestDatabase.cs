@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
+using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion;
 using Solribex.Domain.Infrastructure.Database;
 using Solribex.Dominio.Aplicacao.Versionamento;
 using Solribex.Infrastructure;
@@ -20,20 +20,20 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "backend-tests-" + Guid.NewGuid().ToString("N"));
 
-        private TestDatabase(ContainerBuilder[] moduleBuilders)
+        private TestDatabase()
         {
             Directory.CreateDirectory(folder);
             ConnectionString = "Data Source=" + Path.Combine(folder, "field.db");
-            Services = ContainerBuilder.BuildServiceProvider(moduleBuilders.Prepend(new TableMappingsContainerBuilder()).Append(new DatabaseContainerBuilder(ConnectionString)).ToArray());
+            Services = ContainerBuilder.BuildServiceProvider(new GicModeloCampoContainerBuilder(), new DatabaseContainerBuilder(ConnectionString));
         }
 
         public string ConnectionString { get; }
 
         public IServiceProvider Services { get; }
 
-        public static async Task<TestDatabase> Create(params ContainerBuilder[] moduleBuilders)
+        public static async Task<TestDatabase> Create()
         {
-            var database = new TestDatabase(moduleBuilders);
+            var database = new TestDatabase();
             foreach (var repositorio in database.Services.GetServices<RepositorioInicializavel>()) { await repositorio.CriarEstrutura(); }
             return database;
         }
