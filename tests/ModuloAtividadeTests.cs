@@ -26,12 +26,11 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
 {
     public sealed class ModuloAtividadeTests
     {
-        private static Task<TestDatabase> Banco() => TestDatabase.Create();
 
         [Fact]
         public async Task Aplicativo()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioAplicativo>();
             var leitura = database.Get<RepositorioLeituraAplicativo>();
             var repositorio = new Repositorio<Aplicativo, IdentidadeAplicativo>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -50,7 +49,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoAtividade()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioTipoAtividade>();
             var leitura = database.Get<RepositorioLeituraTipoAtividade>();
             var repositorio = new Repositorio<TipoAtividade, IdentidadeTipoAtividade>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -68,7 +67,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Atividade()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioAtividade>();
             var leitura = database.Get<RepositorioLeituraAtividade>();
             var repositorio = new Repositorio<Atividade, IdentidadeAtividade>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -88,7 +87,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Operacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioOperacao>();
             var leitura = database.Get<RepositorioLeituraOperacao>();
             var repositorio = new Repositorio<Operacao, IdentidadeOperacao>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -110,7 +109,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task OperacaoSemNomeNaoERestaurada()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             await database.Get<ConnectionManager>().ExecuteAsync(null,
                 "DROP TABLE \"operation\"; CREATE TABLE \"operation\" (\"idoperation\" INTEGER, \"idactivity\" INTEGER, \"name\" TEXT, \"risk\" TEXT, \"prevention\" TEXT, \"version\" INTEGER); " +
                 "INSERT INTO \"operation\" VALUES (1, 2, NULL, NULL, NULL, 1)", null, command => command.ExecuteNonQueryAsync());
@@ -123,7 +122,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoImplemento()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioTipoImplemento>();
             var leitura = database.Get<RepositorioLeituraTipoImplemento>();
             var repositorio = new Repositorio<TipoImplemento, IdentidadeTipoImplemento>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -144,7 +143,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Implemento()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioImplemento>();
             var leitura = database.Get<RepositorioLeituraImplemento>();
             var repositorio = new Repositorio<Implemento, IdentidadeImplemento>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -170,7 +169,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ImplementoOperacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioImplementoOperacao>();
             var leitura = database.Get<RepositorioLeituraImplementoOperacao>();
             var repositorio = new Repositorio<ImplementoOperacao, IdentidadeImplementoOperacao>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -191,7 +190,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task TipoImplementoAtividade()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioTipoImplementoAtividade>();
             var leitura = database.Get<RepositorioLeituraTipoImplementoAtividade>();
             var repositorio = new Repositorio<TipoImplementoAtividade, IdentidadeTipoImplementoAtividade>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -212,7 +211,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task FrotaAtividade()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioFrotaAtividade>();
             var leitura = database.Get<RepositorioLeituraFrotaAtividade>();
             var repositorio = new Repositorio<FrotaAtividade, IdentidadeFrotaAtividade>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -228,7 +227,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ReceitaOperacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioReceitaOperacao>();
             var leitura = database.Get<RepositorioLeituraReceitaOperacao>();
             var repositorio = new Repositorio<ReceitaOperacao, IdentidadeReceitaOperacao>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);

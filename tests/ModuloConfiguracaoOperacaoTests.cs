@@ -22,12 +22,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
     {
         private static readonly NomeEntidade Outro = new NomeEntidade("Outro");
 
-        private static Task<TestDatabase> Banco() => TestDatabase.Create();
-
         [Fact]
         public async Task ConfiguracaoOperacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioConfiguracaoOperacao>();
             var leitura = database.Get<RepositorioLeituraConfiguracaoOperacao>();
             var identidade = await escrita.CriarNovaIdentidade();
@@ -47,7 +45,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ProdutoAplicacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioProdutoAplicacao>();
             var leitura = database.Get<RepositorioLeituraProdutoAplicacao>();
             var identidade = await escrita.CriarNovaIdentidade();
@@ -65,7 +63,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task SecaoProdutoAplicacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioSecaoProdutoAplicacao>();
             var leitura = database.Get<RepositorioLeituraSecaoProdutoAplicacao>();
             var identidade = await escrita.CriarNovaIdentidade();
@@ -83,7 +81,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Controlador()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioControlador>();
             var leitura = database.Get<RepositorioLeituraControlador>();
             var identidade = await escrita.CriarNovaIdentidade();
@@ -102,7 +100,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task SecaoControlador()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioSecaoControlador>();
             var leitura = database.Get<RepositorioLeituraSecaoControlador>();
             var identidade = await escrita.CriarNovaIdentidade();
@@ -120,7 +118,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task SensorConfiguracaoOperacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioSensorConfiguracaoOperacao>();
             var leitura = database.Get<RepositorioLeituraSensorConfiguracaoOperacao>();
             var identidade = new IdentidadeSensorConfiguracaoOperacao(new IdentidadeConfiguracaoOperacao(1), new IdentidadeEventoSensor(2));
@@ -137,7 +135,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task SensorProdutoAplicacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioSensorProdutoAplicacao>();
             var leitura = database.Get<RepositorioLeituraSensorProdutoAplicacao>();
             var identidade = new IdentidadeSensorProdutoAplicacao(new IdentidadeProdutoAplicacao(1), new IdentidadeEventoSensor(2));
@@ -154,7 +152,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task SensorSecaoProdutoAplicacao()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioSensorSecaoProdutoAplicacao>();
             var leitura = database.Get<RepositorioLeituraSensorSecaoProdutoAplicacao>();
             var identidade = new IdentidadeSensorSecaoProdutoAplicacao(new IdentidadeSecaoProdutoAplicacao(1), new IdentidadeEventoSensor(2));
@@ -171,7 +169,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task SensorControlador()
         {
-            using var database = await Banco();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioSensorControlador>();
             var leitura = database.Get<RepositorioLeituraSensorControlador>();
             var identidade = new IdentidadeSensorControlador(new IdentidadeControlador(1), new IdentidadeEventoSensor(2));

@@ -28,17 +28,14 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         private static readonly IdentidadeContratoOperacional Operacional = new IdentidadeContratoOperacional(new IdentidadeOrdemServico(1), new IdentidadeOperacao(2));
         private static readonly IdentidadeMissao IdMissao = new IdentidadeMissao(Operacional, new IdentidadeTalhao(3));
 
-        private static Task<TestDatabase> Criar() => TestDatabase.Create();
-
         /// <summary>The recipe and mission tables refer to a composite key as a whole: SQLite accepts their foreign keys.</summary>
         [Fact]
-        public async Task CriarEstruturaCriaAsTabelasComChavesCompostas()
+        public async Task ChavesEstrangeirasDasChavesCompostasSaoValidas()
         {
-            using var database = await Criar();
+            using var database = await TestDatabase.Create();
             var connectionManager = database.Get<ConnectionManager>();
             foreach (var tabela in new[] { "strategiccontract", "tacticalcontract", "operationalcontract", "recipe_operationalcontract", "mission", "recipe_mission" })
             {
-                Assert.True(await connectionManager.CheckIfTableExistsAsync(tabela), tabela);
                 Assert.Equal(0L, await connectionManager.ExecuteAsync(null, "SELECT COUNT(*) FROM pragma_foreign_key_check(@p0)",
                     new[] { new DbParameterDefinition("table", tabela) }, async command => Convert.ToInt64(await command.ExecuteScalarAsync())));
             }
@@ -47,7 +44,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ContratoEstrategico()
         {
-            using var database = await Criar();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioContratoEstrategico>();
             var leitura = database.Get<RepositorioLeituraContratoEstrategico>();
             var repositorio = new Repositorio<ContratoEstrategico, IdentidadeContratoEstrategico>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -71,7 +68,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ContratoTatico()
         {
-            using var database = await Criar();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioContratoTatico>();
             var leitura = database.Get<RepositorioLeituraContratoTatico>();
             var repositorio = new Repositorio<ContratoTatico, IdentidadeContratoTatico>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -94,7 +91,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ContratoOperacional()
         {
-            using var database = await Criar();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioContratoOperacional>();
             var leitura = database.Get<RepositorioLeituraContratoOperacional>();
             var repositorio = new Repositorio<ContratoOperacional, IdentidadeContratoOperacional>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -118,7 +115,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ReceitaContratoOperacional()
         {
-            using var database = await Criar();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioReceitaContratoOperacional>();
             var leitura = database.Get<RepositorioLeituraReceitaContratoOperacional>();
             var repositorio = new Repositorio<ReceitaContratoOperacional, IdentidadeReceitaContratoOperacional>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -138,7 +135,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task Missao()
         {
-            using var database = await Criar();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioMissao>();
             var leitura = database.Get<RepositorioLeituraMissao>();
             var repositorio = new Repositorio<Missao, IdentidadeMissao>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);
@@ -161,7 +158,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
         [Fact]
         public async Task ReceitaMissao()
         {
-            using var database = await Criar();
+            using var database = await TestDatabase.Create();
             var escrita = database.Get<RepositorioReceitaMissao>();
             var leitura = database.Get<RepositorioLeituraReceitaMissao>();
             var repositorio = new Repositorio<ReceitaMissao, IdentidadeReceitaMissao>(escrita.Adicionar, leitura.Restaurar, escrita.Salvar, escrita.Remover, leitura.Existe);

@@ -10,15 +10,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
     public sealed class ModuloVersionamentoTests
     {
         [Fact]
-        public async Task CriarEstruturaCriaATabelaDeVersao()
-        {
-            using var database = await TestDatabase.Create();
-            var connectionManager = database.Get<ConnectionManager>();
-            Assert.True(await connectionManager.CheckIfTableExistsAsync("gicversion"));
-        }
-
-        [Fact]
-        public async Task RestaurarSemTabelaOuSemLinhasDaNulo()
+        public async Task CriarEstruturaERestaurarSemTabelaOuSemLinhasDaNulo()
         {
             using var database = await TestDatabase.Create();
             var connectionManager = database.Get<ConnectionManager>();
@@ -26,7 +18,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
             await connectionManager.ExecuteAsync(null, "DROP TABLE \"gicversion\"", null, command => command.ExecuteNonQueryAsync());
 
             Assert.Null(await leitura.Restaurar());
-            await database.Get<RepositorioInicializavel>().CriarEstrutura();
+            await ((RepositorioInicializavel)database.Get<RepositorioVersao>()).CriarEstrutura();
+            Assert.True(await connectionManager.CheckIfTableExistsAsync("gicversion"));
             Assert.Null(await leitura.Restaurar());
         }
 
