@@ -85,6 +85,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.Tests
             Assert.Null((await leitura.Restaurar(semFrente.Identidade)).FrenteTrabalho);
             Assert.True(await leitura.NomeExiste(semFrente.Nome));
             Assert.False(await leitura.NomeExiste(dispositivo.Nome));
+            var numerico = new Dispositivo(await escrita.CriarNovaIdentidade(), new NomeEntidade("0815"), new IdentidadeEmpresa(2), null);
+            await escrita.Adicionar(numerico);
+            Assert.Equal("0815", (await leitura.Restaurar(numerico.Identidade)).Nome.Valor);
+            Assert.False(await leitura.NomeExiste(new NomeEntidade("815")));
         }
     }
 }
