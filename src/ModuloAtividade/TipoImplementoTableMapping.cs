@@ -46,7 +46,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividad
             // Links the checklist column to the checklist table mapping by the same column name.
             yield return new AssociationInfo(
                 ChecklistImplemento, typeof(ChecklistImplementoTableMapping),
-                ChecklistImplemento, true);
+                ChecklistImplemento, false);
         }
     }
 }

@@ -39,10 +39,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloVeiculo
 
 		private static IEnumerable<AssociationInfo> AssociationIterator()
 		{
-			// Each device links to one company and one work front, and both links are marked
-			// unique.
-			yield return new AssociationInfo(Empresa, typeof(EmpresaTableMapping), Empresa, isUnique: true);
-			yield return new AssociationInfo(FrenteTrabalho, typeof(FrenteTrabalhoTableMapping), FrenteTrabalho, isUnique: true);
+			// Each device links to one company and one work front; neither link is unique, so a
+			// company or work front can hold several devices.
+			yield return new AssociationInfo(Empresa, typeof(EmpresaTableMapping), Empresa, isUnique: false);
+			yield return new AssociationInfo(FrenteTrabalho, typeof(FrenteTrabalhoTableMapping), FrenteTrabalho, isUnique: false);
 		}
 	}
 }

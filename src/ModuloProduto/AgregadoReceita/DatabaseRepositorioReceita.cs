@@ -147,11 +147,11 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
                     .Execute(receitaSnapshot, scope.Context)
                     .NoSync();
 
-                // Passes the snapshot's current items so each stored item row is removed along
-                // with the recipe row.
+                // Passes the items as last loaded so each stored item row is removed along with
+                // the recipe row, even when the current items were changed since.
                 await this
                     .repositorioItemReceita
-                    .Remover(receitaSnapshot.Identidade.Valor, receitaSnapshot.Items, scope.Context)
+                    .Remover(receitaSnapshot.Identidade.Valor, receitaSnapshot.ItensOriginais, scope.Context)
                     .NoSync();
 
                 scope.Commit();
