@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion.Builders;
-using Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividade.AgregadoAplicativo;
 using Solribex.Infrastructure.DependencyInversion;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.DependencyInversion
