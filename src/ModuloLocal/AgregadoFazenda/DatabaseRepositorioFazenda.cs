@@ -12,11 +12,6 @@ using Solribex.Infrastructure.Database.DataAccess;
 using Solribex.Infrastructure.Database.RepositoryServicing;
 using Solribex.Infrastructure.Database.RepositoryServicing.Factories;
 using Solribex.Infrastructure.IdentityGeneration;
-using IBancoDadosRepositorioFazenda = Solribex.Dominio.Infraestrutura.BancoDados.BancoDadosRepositorioVersionadoComIdentidade<
-    Solribex.Capacidade.Dominio.Campo.Modelo.ModuloLocal.AgregadoFazenda.Fazenda,
-    Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloLocal.AgregadoFazenda.FazendaSnapshot,
-    Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloLocal.IdentidadeFazenda
->;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloLocal.AgregadoFazenda {
 
@@ -24,7 +19,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloLocal.Ag
     /// Versioned repository for farms, built the same way as the field repository but with the farm
     /// types.
     /// </summary>
-    internal sealed class DatabaseRepositorioFazenda : IBancoDadosRepositorioFazenda, RepositorioFazenda {
+    internal sealed class DatabaseRepositorioFazenda : BancoDadosRepositorioVersionadoComIdentidade<Fazenda, FazendaSnapshot, IdentidadeFazenda>, RepositorioFazenda {
 
         private readonly RepositoryQuery<string, bool> nameExistsQuery;
 

@@ -12,11 +12,6 @@ using Solribex.Infrastructure.Database.DataAccess;
 using Solribex.Infrastructure.Database.RepositoryServicing;
 using Solribex.Infrastructure.Database.RepositoryServicing.Factories;
 using Solribex.Infrastructure.IdentityGeneration;
-using IBancoDadosRepositorioTalhao = Solribex.Dominio.Infraestrutura.BancoDados.BancoDadosRepositorioVersionadoComIdentidade<
-    Solribex.Capacidade.Dominio.Campo.Modelo.ModuloLocal.AgregadoTalhao.Talhao,
-    Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloLocal.AgregadoTalhao.TalhaoSnapshot,
-    Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloLocal.IdentidadeTalhao
->;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloLocal.AgregadoTalhao {
 
@@ -24,7 +19,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloLocal.Ag
     /// Versioned repository for fields: the base class gets the insert, find, update, delete and
     /// exists operations, and this class adds identity creation and the name check.
     /// </summary>
-    internal sealed class DatabaseRepositorioTalhao : IBancoDadosRepositorioTalhao, RepositorioTalhao {
+    internal sealed class DatabaseRepositorioTalhao : BancoDadosRepositorioVersionadoComIdentidade<Talhao, TalhaoSnapshot, IdentidadeTalhao>, RepositorioTalhao {
 
         private readonly RepositoryQuery<string, bool> nameExistsQuery;
 
