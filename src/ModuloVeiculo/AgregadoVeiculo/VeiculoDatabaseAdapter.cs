@@ -66,7 +66,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloVeiculo.
             // optimistic locking.
             var version = reader.GetEntityVersion("version");
 
-            var result = new VeiculoSnapshot(identidade,
+            return new VeiculoSnapshot(identidade,
                                                  nome,
                                                  empresa,
                                                  frota,
@@ -79,8 +79,6 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloVeiculo.
                                                  tempoPraSairParadaObjeto,
                                                  velMinParaEntrarParadaObjeto,
                                                  version);
-
-            return result;
         }
 
         #endregion
