@@ -6,7 +6,6 @@ using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloEmpresa;
 using Solribex.Domain.Infrastructure.Database;
 using Solribex.Domain.Model;
 using Solribex.Dominio.Modelo;
-using Solribex.Infrastructure.Database.DataTransfer;
 using Solribex.Mathematics.Model.Dimensions.Power;
 using Solribex.Mathematics.Model.Dimensions.Length;
 using Solribex.Mathematics.Model.Dimensions.Speed;
