@@ -37,10 +37,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloVeiculo.
             // null can be told apart from a stored zero before any domain value is built.
             var potencia = reader.GetNullableFloat("horsepower");
             var largura = reader.GetNullableFloat("width");
-            var intTelemetriaEnvio = reader.GetNullableFloat("send_telemetry_interval");
-            var intTelemetriaRegistro = reader.GetNullableFloat("register_telemetry_interval");
+            var intervaloEnvioTelemetria = reader.GetNullableFloat("send_telemetry_interval");
+            var intervaloRegistroTelemetria = reader.GetNullableFloat("register_telemetry_interval");
             var tempoParaEntrarParada = reader.GetNullableFloat("time_to_enter_stop");
-            var tempoPraSairParada = reader.GetNullableFloat("time_to_exit_stop");
+            var tempoParaSairParada = reader.GetNullableFloat("time_to_exit_stop");
             var velMinParaEntrarParada = reader.GetNullableFloat("minimum_speed_to_enter_stop");
             var idFrenteTrabalho = reader.GetNullableInt32("idworkfront");
 
@@ -55,10 +55,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloVeiculo.
             // real Horsepower(0), so "not set" and "zero" remain different.
             var potenciaObjeto = potencia == null ? default(Horsepower?) : new Horsepower(potencia.Value);
             var larguraObjeto = largura == null ? default(Metre?) : new Metre(largura.Value);
-            var intTelemetriaEnvioObjeto = intTelemetriaEnvio == null ? default(Second?) : new Second(intTelemetriaEnvio.Value);
-            var intTelemetriaRegistroObjeto = intTelemetriaRegistro == null ? default(Second?) : new Second(intTelemetriaRegistro.Value);
+            var intervaloEnvioTelemetriaObjeto = intervaloEnvioTelemetria == null ? default(Second?) : new Second(intervaloEnvioTelemetria.Value);
+            var intervaloRegistroTelemetriaObjeto = intervaloRegistroTelemetria == null ? default(Second?) : new Second(intervaloRegistroTelemetria.Value);
             var tempoParaEntrarParadaObjeto = tempoParaEntrarParada == null ? default(Second?) : new Second(tempoParaEntrarParada.Value);
-            var tempoPraSairParadaObjeto = tempoPraSairParada == null ? default(Second?) : new Second(tempoPraSairParada.Value);
+            var tempoParaSairParadaObjeto = tempoParaSairParada == null ? default(Second?) : new Second(tempoParaSairParada.Value);
             var velMinParaEntrarParadaObjeto = velMinParaEntrarParada == null ? default(KilometrePerHour?) : new KilometrePerHour(velMinParaEntrarParada.Value);
 
             // The stored version is kept on the snapshot so that a later update can check it under
@@ -72,10 +72,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloVeiculo.
                                                  frenteTrabalho,
                                                  potenciaObjeto,
                                                  larguraObjeto,
-                                                 intTelemetriaEnvioObjeto,
-                                                 intTelemetriaRegistroObjeto,
+                                                 intervaloEnvioTelemetriaObjeto,
+                                                 intervaloRegistroTelemetriaObjeto,
                                                  tempoParaEntrarParadaObjeto,
-                                                 tempoPraSairParadaObjeto,
+                                                 tempoParaSairParadaObjeto,
                                                  velMinParaEntrarParadaObjeto,
                                                  version);
         }
