@@ -1,5 +1,5 @@
 using Solribex.Domain.Infrastructure.Database;
-using DomainEntityVersion = Solribex.Domain.Model.EntityVersion;
+using Solribex.Domain.Model;
 using Solribex.Capacidade.Dominio.Campo.Modelo.ModuloChecklist.
     AgregadoItemChecklistVeiculo;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloChecklist;
@@ -20,11 +20,11 @@ internal sealed class ItemChecklistVeiculoSnapshot :
         IdentidadeItemChecklistVeiculo identidade,
         IdentidadeChecklistVeiculo identidadeChecklistVeiculo,
         NomeEntidade nome,
-        DomainEntityVersion version)
+        EntityVersion version)
         : base(identidade, identidadeChecklistVeiculo, nome)
     {
         this.Version = version;
     }
 
-    public DomainEntityVersion Version { get; }
+    public EntityVersion Version { get; }
 }
