@@ -8,8 +8,6 @@ using Solribex.Dominio.Modelo;
 
 using static Solribex.Capacidade.Dominio.Campo.Modelo.
     Infrastructure.ModuloChecklist.ItemChecklistVeiculoTableMapping;
-using ItemChecklistVeiculo = Solribex.Capacidade.Dominio.Campo.Modelo.
-    ModuloChecklist.AgregadoItemChecklistVeiculo.ItemChecklistVeiculo;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.
     ModuloChecklist.AgregadoItemChecklistVeiculo;
