@@ -32,7 +32,6 @@ public sealed class ChecklistImplementoTableMapping : IndexedTableMapping
     {
         // Registering name and version columns lets generic queries find them without knowing the
         // table.
-        TableMappingColumnGroups groups = new TableMappingColumnGroups().AddNameColumn(Nome).AddVersionColumn(Version);
-        return groups;
+        return new TableMappingColumnGroups().AddNameColumn(Nome).AddVersionColumn(Version);
     }
 }

@@ -32,7 +32,6 @@ public sealed class ChecklistVeiculoTableMapping : IndexedTableMapping
     private static TableMappingColumnGroups ColumnGroupsIterator()
     {
         // Name and version columns are registered so generic queries can locate them.
-        TableMappingColumnGroups groups = new TableMappingColumnGroups().AddNameColumn(Nome).AddVersionColumn(Version);
-        return groups;
+        return new TableMappingColumnGroups().AddNameColumn(Nome).AddVersionColumn(Version);
     }
 }
