@@ -18,7 +18,7 @@ public sealed class
     public const string Version = "version";
 
     public ItemChecklistImplementoTableMapping() : base(
-        "implementchecklistitem",
+        TableName,
         ColumnsIterator(),
         AssociationIterator(),
         ColumnGroupsIterator())

@@ -18,7 +18,7 @@ public sealed class
     public const string Version = "version";
 
     public ItemChecklistVeiculoTableMapping() : base(
-        "vehiclechecklistitem",
+        TableName,
         ColumnsIterator(),
         AssociationIterator(),
         ColumnGroupsIterator())
