@@ -4,7 +4,6 @@ using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloAtividade;
 using Solribex.Domain.Infrastructure.Database;
 using Solribex.Dominio.Modelo;
 using Solribex.Infrastructure.Database.DataTransfer;
-using Aplicativo = Solribex.Capacidade.Dominio.Campo.Modelo.ModuloAtividade.AgregadoAplicativo.Aplicativo;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividade.AgregadoAplicativo
 {
