@@ -51,7 +51,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividad
 
             // The version read here is what the update later compares against, so it must come
             // from the same row as the values.
-            var properties = new ImplementoOperacaoSnapshot(
+            return new ImplementoOperacaoSnapshot(
                     identidade,
                     minimoTranslado,
                     maximoTranslado,
@@ -63,7 +63,6 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividad
                     velocidadeMaximaTrabalho,
                     reader.GetString("implement_recommencation"),
                     version: reader.GetEntityVersion("version"));
-            return properties;
         }
         /// <summary>
         /// Identity-only parameters, used for lookups by the composite key of implement and
