@@ -34,16 +34,16 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividad
             );
 
             // RPM limits stay as plain nullable floats; only the speed limits get a unit type.
-            var minimoTranslado = reader.GetNullableFloat("minimumrpmtransfer");
-            var maximoTranslado = reader.GetNullableFloat("maximumrpmtransfer");
+            var rpmMinimoTranslado = reader.GetNullableFloat("minimumrpmtransfer");
+            var rpmMaximoTranslado = reader.GetNullableFloat("maximumrpmtransfer");
             // The explicit cast to KilometrePerHour? gives the conditional a common nullable type;
             // without it the two branches would not unify.
             var velocidadeMinimoTranslado = minimoTransladoNull is null ? null as Mathematics.Model.Dimensions.Speed.KilometrePerHour?
             : new Mathematics.Model.Dimensions.Speed.KilometrePerHour(minimoTransladoNull.Value);
             var velocidadeMaximoTranslado = maximoTransladoNull is null ? null as Mathematics.Model.Dimensions.Speed.KilometrePerHour?
             : new Mathematics.Model.Dimensions.Speed.KilometrePerHour(maximoTransladoNull.Value);
-            var minimaTrabalho = reader.GetNullableFloat("minimumrpmwork");
-            var maximaTrabalho = reader.GetNullableFloat("maximumrpmwork");
+            var rpmMinimoTrabalho = reader.GetNullableFloat("minimumrpmwork");
+            var rpmMaximoTrabalho = reader.GetNullableFloat("maximumrpmwork");
             var velocidadeMinimaTrabalho = minimaTrabalhoNull is null ? null as Mathematics.Model.Dimensions.Speed.KilometrePerHour?
             : new Mathematics.Model.Dimensions.Speed.KilometrePerHour(minimaTrabalhoNull.Value);
             var velocidadeMaximaTrabalho = maximaTrabalhoNull is null ? null as Mathematics.Model.Dimensions.Speed.KilometrePerHour?
@@ -53,12 +53,12 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloAtividad
             // from the same row as the values.
             return new ImplementoOperacaoSnapshot(
                     identidade,
-                    minimoTranslado,
-                    maximoTranslado,
+                    rpmMinimoTranslado,
+                    rpmMaximoTranslado,
                     velocidadeMinimoTranslado,
                     velocidadeMaximoTranslado,
-                    minimaTrabalho,
-                    maximaTrabalho,
+                    rpmMinimoTrabalho,
+                    rpmMaximoTrabalho,
                     velocidadeMinimaTrabalho,
                     velocidadeMaximaTrabalho,
                     reader.GetString("implement_recommencation"),
