@@ -1,24 +1,17 @@
 using System.Threading.Tasks;
 using System.Threading;
-using ControladorIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeControlador;
+using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao;
 using SecaoControlador=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador;
-using SecaoControladorIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador;
 using RepositorioSecaoControlador=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.RepositorioSecaoControlador;
 using RepositorioLeituraSecaoControlador=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.RepositorioLeituraSecaoControlador;
 using Solribex.Dominio.Infraestrutura.BancoDados;
 using Solribex.Infrastructure.IdentityGeneration;
 using Solribex.Infrastructure.Database.RepositoryServicing;
-using ByTypeIdentityScope=Solribex.Domain.Infrastructure.IdentityGeneration.ByTypeIdentityScope<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador>;
+using Solribex.Domain.Infrastructure.IdentityGeneration;
 using ConnectionManager=Solribex.Infrastructure.Database.DataAccess.ConnectionManager;
-using SecaoControladorDominio=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador;
-using CreateTableFactory=Solribex.Infrastructure.Database.RepositoryServicing.Factories.CreateTableFactory<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador>;
-using ExistsFactory=Solribex.Infrastructure.Database.RepositoryServicing.Factories.ExistsFactory<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador, Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador>;
-using NameExistsFactory=Solribex.Infrastructure.Database.RepositoryServicing.Factories.NameExistsFactory<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador>;
-using InsertOneSecaoControladorFactory=Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories.InsertOneEntityFactory<Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador>;
-using FindOneSecaoControladorFactory=Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories.FindOneEntityFactory<Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControladorSnapshot, Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador>;
-using UpdateOneSecaoControladorFactory=Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories.UpdateOneEntityFactory<Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControladorSnapshot>;
-using DeleteOneSecaoControladorFactory=Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories.DeleteOneEntityFactory<Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControladorSnapshot, Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador>;
-using NomeEntidadeDominio=Solribex.Dominio.Modelo.NomeEntidade;
+using Solribex.Infrastructure.Database.RepositoryServicing.Factories;
+using Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories;
+using NomeEntidade=Solribex.Dominio.Modelo.NomeEntidade;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoControlador
 {
@@ -27,7 +20,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     /// versioned base repository. It serves both the read and the write repository interfaces.
     /// </summary>
     internal sealed class DatabaseRepositorioSecaoControlador :
-        BancoDadosRepositorioVersionadoComIdentidade<SecaoControladorDominio, SecaoControladorSnapshot, SecaoControladorIdentidade>,
+        BancoDadosRepositorioVersionadoComIdentidade<SecaoControlador, SecaoControladorSnapshot, IdentidadeSecaoControlador>,
         RepositorioSecaoControlador,
         RepositorioLeituraSecaoControlador
     {
@@ -35,14 +28,14 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
 
         public DatabaseRepositorioSecaoControlador
         (
-            Int32IdentityGenerator<ByTypeIdentityScope> identityGenerator,
-            CreateTableFactory createTableFactory,
-            ExistsFactory existsFactory,
-            NameExistsFactory nameExistsFactory,
-            InsertOneSecaoControladorFactory insertOneFactory,
-            FindOneSecaoControladorFactory findOneFactory,
-            UpdateOneSecaoControladorFactory updateOneFactory,
-            DeleteOneSecaoControladorFactory deleteOneFactory,
+            Int32IdentityGenerator<ByTypeIdentityScope<SecaoControlador>> identityGenerator,
+            CreateTableFactory<SecaoControlador> createTableFactory,
+            ExistsFactory<SecaoControlador, IdentidadeSecaoControlador> existsFactory,
+            NameExistsFactory<SecaoControlador> nameExistsFactory,
+            InsertOneEntityFactory<SecaoControlador> insertOneFactory,
+            FindOneEntityFactory<SecaoControladorSnapshot, IdentidadeSecaoControlador> findOneFactory,
+            UpdateOneEntityFactory<SecaoControladorSnapshot> updateOneFactory,
+            DeleteOneEntityFactory<SecaoControladorSnapshot, IdentidadeSecaoControlador> deleteOneFactory,
             ConnectionManager connectionManager
         ) : base
         (
@@ -65,7 +58,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         /// Asks the shared per-type Int32 generator for the next value. Identities are issued
         /// before an insert, not assigned by the database row.
         /// </summary>
-        public async Task<SecaoControladorIdentidade> CriarNovaIdentidade
+        public async Task<IdentidadeSecaoControlador> CriarNovaIdentidade
         (
             CancellationToken cancellationToken = default
         )
@@ -75,7 +68,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             // section identity. For example, a generator result of 42 becomes identity 42.
             var next = await generator.NextId(cancellationToken).NoSync();
 
-            return new SecaoControladorIdentidade(next);
+            return new IdentidadeSecaoControlador(next);
         }
 
         /// <summary>
@@ -84,7 +77,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         /// </summary>
         public Task<bool> NomeExiste
         (
-            NomeEntidadeDominio nome,
+            NomeEntidade nome,
             CancellationToken cancellationToken = default
         )
         {
@@ -106,7 +99,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         /// </summary>
         Task<bool> RepositorioLeituraSecaoControlador.Existe
         (
-            SecaoControladorIdentidade identidade,
+            IdentidadeSecaoControlador identidade,
             CancellationToken cancellationToken
         ) => base.Existe(identidade, cancellationToken);
     }

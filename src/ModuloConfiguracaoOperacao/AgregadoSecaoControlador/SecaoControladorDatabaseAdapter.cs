@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using ControladorIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeControlador;
+using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao;
 using NomeEntidade=Solribex.Dominio.Modelo.NomeEntidade;
 using Solribex.Infrastructure.Database.DataTransfer;
-using SecaoControladorDominio=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador;
-using SecaoControladorIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador;
+using SecaoControlador=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoControlador.SecaoControlador;
 using MappedDbDataReaderExtensions=Solribex.Domain.Infrastructure.Database.MappedDbDataReaderExtensions;
 using Metre=Solribex.Mathematics.Model.Dimensions.Length.Metre;
 
@@ -13,7 +12,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     /// Maps controller section rows to snapshots and back to parameters. It uses the same field
     /// layout as the product application section adapter, but with controller column names.
     /// </summary>
-    internal sealed class SecaoControladorDatabaseAdapter : DatabaseAdapter<SecaoControladorSnapshot>, ObjectToDatabaseAdapter<SecaoControladorDominio>, ObjectToDatabaseAdapter<SecaoControladorIdentidade>
+    internal sealed class SecaoControladorDatabaseAdapter : DatabaseAdapter<SecaoControladorSnapshot>, ObjectToDatabaseAdapter<SecaoControlador>, ObjectToDatabaseAdapter<IdentidadeSecaoControlador>
     {
         public SecaoControladorSnapshot FromDataReader
         (
@@ -22,13 +21,13 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         {
             // The key column here is "idcontrollersection". It must match the parameter name
             // emitted by ToDbParameters for identity.
-            var identidadeSecaoControlador = new SecaoControladorIdentidade
+            var identidadeSecaoControlador = new IdentidadeSecaoControlador
             (
                 reader.GetInt32("idcontrollersection")
             );
 
             // The parent controller id is read as an Int32 into its own identity type.
-            var identidadeControlador = new ControladorIdentidade
+            var identidadeControlador = new IdentidadeControlador
             (
                 reader.GetInt32("idcontroller")
             );
@@ -72,7 +71,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         /// </summary>
         public IEnumerable<DbParameterDefinition> ToDbParameters
         (
-            SecaoControladorIdentidade value
+            IdentidadeSecaoControlador value
         )
         {
             yield return new DbParameterDefinition
@@ -88,7 +87,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         /// </summary>
         public IEnumerable<DbParameterDefinition> ToDbParameters
         (
-            SecaoControladorDominio value
+            SecaoControlador value
         )
         {
             foreach (var identidade in ToDbParameters(value.Identidade))
@@ -114,7 +113,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         {
             // The cast reuses the domain overload, so snapshots and domain objects bind identical
             // parameters.
-            return ToDbParameters((SecaoControladorDominio)value);
+            return ToDbParameters((SecaoControlador)value);
         }
     }
 }

@@ -1,6 +1,5 @@
-using ControladorIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeControlador;
+using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao;
 using NomeEntidade=Solribex.Dominio.Modelo.NomeEntidade;
-using SecaoControladorIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoControlador;
 using EntityVersion = Solribex.Domain.Model.EntityVersion;
 using Metre=Solribex.Mathematics.Model.Dimensions.Length.Metre;
 using Solribex.Domain.Infrastructure.Database;
@@ -15,8 +14,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     {
         public SecaoControladorSnapshot
         (
-            SecaoControladorIdentidade identidade,
-            ControladorIdentidade identidadeControlador,
+            IdentidadeSecaoControlador identidade,
+            IdentidadeControlador identidadeControlador,
             NomeEntidade nome,
             float deslocamentoX,
             float deslocamentoY,

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using ProdutoAplicacaoIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeProdutoAplicacao;
+using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao;
 using NomeEntidade=Solribex.Dominio.Modelo.NomeEntidade;
 using Solribex.Infrastructure.Database.DataTransfer;
-using SecaoProdutoAplicacaoDominio=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoProdutoAplicacao.SecaoProdutoAplicacao;
-using SecaoProdutoAplicacaoIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoProdutoAplicacao;
+using SecaoProdutoAplicacao=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoProdutoAplicacao.SecaoProdutoAplicacao;
 using MappedDbDataReaderExtensions=Solribex.Domain.Infrastructure.Database.MappedDbDataReaderExtensions;
 using Metre=Solribex.Mathematics.Model.Dimensions.Length.Metre;
 
@@ -14,7 +13,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     /// identities into named command parameters. The column names used here must match the table
     /// columns exactly.
     /// </summary>
-    internal sealed class SecaoProdutoAplicacaoDatabaseAdapter : DatabaseAdapter<SecaoProdutoAplicacaoSnapshot>, ObjectToDatabaseAdapter<SecaoProdutoAplicacaoDominio>, ObjectToDatabaseAdapter<SecaoProdutoAplicacaoIdentidade>
+    internal sealed class SecaoProdutoAplicacaoDatabaseAdapter : DatabaseAdapter<SecaoProdutoAplicacaoSnapshot>, ObjectToDatabaseAdapter<SecaoProdutoAplicacao>, ObjectToDatabaseAdapter<IdentidadeSecaoProdutoAplicacao>
     {
         public SecaoProdutoAplicacaoSnapshot FromDataReader
         (
@@ -23,12 +22,12 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         {
             // Fields are read by column name, not position, so the order of the reads below does
             // not depend on the column order in the query.
-            var identidade = new SecaoProdutoAplicacaoIdentidade
+            var identidade = new IdentidadeSecaoProdutoAplicacao
             (
                 reader.GetInt32("idproductapplicationsection")
             );
 
-            var identidadeProdutoAplicacao = new ProdutoAplicacaoIdentidade
+            var identidadeProdutoAplicacao = new IdentidadeProdutoAplicacao
             (
                 reader.GetInt32("idproductapplication")
             );
@@ -73,7 +72,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         /// </summary>
         public IEnumerable<DbParameterDefinition> ToDbParameters
         (
-            SecaoProdutoAplicacaoIdentidade value
+            IdentidadeSecaoProdutoAplicacao value
         )
         {
             yield return new DbParameterDefinition
@@ -90,7 +89,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         /// </summary>
         public IEnumerable<DbParameterDefinition> ToDbParameters
         (
-            SecaoProdutoAplicacaoDominio value
+            SecaoProdutoAplicacao value
         )
         {
             foreach (var identidade in ToDbParameters(value.Identidade))
@@ -118,7 +117,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             SecaoProdutoAplicacaoSnapshot value
         )
         {
-            return ToDbParameters((SecaoProdutoAplicacaoDominio)value);
+            return ToDbParameters((SecaoProdutoAplicacao)value);
         }
     }
 }

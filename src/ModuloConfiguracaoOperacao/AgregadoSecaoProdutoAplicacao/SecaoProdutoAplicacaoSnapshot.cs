@@ -1,10 +1,9 @@
 using NomeEntidade=Solribex.Dominio.Modelo.NomeEntidade;
 using SecaoProdutoAplicacao=Solribex.Capacidade.Dominio.Campo.Modelo.ModuloConfiguracaoOperacao.AgregadoSecaoProdutoAplicacao.SecaoProdutoAplicacao;
-using ProdutoAplicacaoIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeProdutoAplicacao;
-using SecaoProdutoAplicacaoIdentidade=Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao.IdentidadeSecaoProdutoAplicacao;
+using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloConfiguracaoOperacao;
 using Solribex.Domain.Infrastructure.Database;
-using MetroValor=Solribex.Mathematics.Model.Dimensions.Length.Metre;
-using MetroVersion=Solribex.Domain.Model.EntityVersion;
+using Metre=Solribex.Mathematics.Model.Dimensions.Length.Metre;
+using EntityVersion=Solribex.Domain.Model.EntityVersion;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoProdutoAplicacao
 {
@@ -16,13 +15,13 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
     {
         public SecaoProdutoAplicacaoSnapshot
         (
-            SecaoProdutoAplicacaoIdentidade identidade,
-            ProdutoAplicacaoIdentidade identidadeProdutoAplicacao,
+            IdentidadeSecaoProdutoAplicacao identidade,
+            IdentidadeProdutoAplicacao identidadeProdutoAplicacao,
             NomeEntidade nome,
             float deslocamentoX,
             float deslocamentoY,
-            MetroValor largura,
-            MetroVersion version
+            Metre largura,
+            EntityVersion version
         ) : base
         (
             identidade,
@@ -40,7 +39,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
         /// This is read-only and set once in the constructor, so a snapshot always keeps the
         /// version from its original read.
         /// </summary>
-        public MetroVersion Version
+        public EntityVersion Version
         {
             get;
         }
