@@ -63,10 +63,9 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             CancellationToken cancellationToken = default
         )
         {
-            var generator = IdentityGenerator;
             // NoSync is applied to the awaited task. The generated number is then wrapped as a
             // section identity. For example, a generator result of 42 becomes identity 42.
-            var next = await generator.NextId(cancellationToken).NoSync();
+            var next = await IdentityGenerator.NextId(cancellationToken).NoSync();
 
             return new IdentidadeSecaoControlador(next);
         }
@@ -81,14 +80,11 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             CancellationToken cancellationToken = default
         )
         {
-            RepositoryQuery<string, bool> query = nameExistsQuery;
-            string parameter = nome.Valor;
-
             // The query task is returned without awaiting, so any exception surfaces to the
             // caller's await.
-            return query.Execute
+            return nameExistsQuery.Execute
             (
-                parameter,
+                nome.Valor,
                 cancellationToken
             );
         }

@@ -52,7 +52,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             // since this read.
             var version = MappedDbDataReaderExtensions.GetEntityVersion(reader, "version");
 
-            var snapshot = new SecaoControladorSnapshot
+            return new SecaoControladorSnapshot
             (
                 identidadeSecaoControlador,
                 identidadeControlador,
@@ -62,8 +62,6 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
                 largura,
                 version
             );
-
-            return snapshot;
         }
 
         /// <summary>

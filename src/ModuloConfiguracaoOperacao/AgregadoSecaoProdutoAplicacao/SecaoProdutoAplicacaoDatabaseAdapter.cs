@@ -52,7 +52,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             // against it for optimistic locking.
             var version = MappedDbDataReaderExtensions.GetEntityVersion(reader, "version");
 
-            var snapshot = new SecaoProdutoAplicacaoSnapshot
+            return new SecaoProdutoAplicacaoSnapshot
             (
                 identidade,
                 identidadeProdutoAplicacao,
@@ -62,8 +62,6 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
                 largura,
                 version
             );
-
-            return snapshot;
         }
 
         /// <summary>
