@@ -88,9 +88,9 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             SecaoControlador value
         )
         {
-            foreach (var identidade in ToDbParameters(value.Identidade))
+            foreach (var parameterDefinition in ToDbParameters(value.Identidade))
             {
-                yield return identidade;
+                yield return parameterDefinition;
             }
 
             yield return new DbParameterDefinition("idcontroller", value.Controlador.Valor);

@@ -90,9 +90,9 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloConfigur
             SecaoProdutoAplicacao value
         )
         {
-            foreach (var identidade in ToDbParameters(value.Identidade))
+            foreach (var parameterDefinition in ToDbParameters(value.Identidade))
             {
-                yield return identidade;
+                yield return parameterDefinition;
             }
 
             yield return new DbParameterDefinition("idproductapplication", value.ProdutoAplicacao.Valor);
