@@ -60,8 +60,7 @@ internal sealed class DatabaseRepositorioMicroPlanejamento: BancoDadosRepositori
     public async Task<IdentidadeMicroPlanejamento> CriarNovaIdentidade(CancellationToken cancellationToken = default)
     {
         int id = await IdentityGenerator.NextId(cancellationToken).NoSync();
-        var identidade = new IdentidadeMicroPlanejamento(id);
-        return identidade;
+        return new IdentidadeMicroPlanejamento(id);
     }
 
     /// <summary>
