@@ -64,8 +64,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloPlanejam
         public Task<bool> NomeExiste(NomeEntidade nome, CancellationToken cancellationToken = default)
             => nameExistsQuery.Execute(nome.Valor, cancellationToken);
 
-        public Task<bool> NomeCurtoExiste(NomeCurtoEntidade nomecurto, CancellationToken cancellationToken = default)
-            => shortNameExistsQuery.Execute(nomecurto.Valor, cancellationToken);
+        public Task<bool> NomeCurtoExiste(NomeCurtoEntidade nomeCurto, CancellationToken cancellationToken = default)
+            => shortNameExistsQuery.Execute(nomeCurto.Valor, cancellationToken);
 
         /// <summary>
         /// Explicit implementation routes the read-only interface to the base existence check,

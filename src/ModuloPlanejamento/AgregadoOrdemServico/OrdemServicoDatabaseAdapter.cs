@@ -21,13 +21,13 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloPlanejam
         public OrdemServicoSnapshot FromDataReader(MappedDbDataReader reader)
         {
             // The short name column may be null; only the name is read as non-null.
-            string name = reader.GetString("shortname");
+            string shortName = reader.GetString("shortname");
 
             return new OrdemServicoSnapshot(
                 identidade: new IdentidadeOrdemServico(reader.GetInt32("idorderservice")),
                 identidadeMicroPlanejamento: new IdentidadeMicroPlanejamento(reader.GetInt32("idmicroplanning")),
                 nome: new NomeEntidade(reader.GetNotNullString("name")),
-                nomeCurto: name is not null ? new NomeCurtoEntidade(name) : null,
+                nomeCurto: shortName is not null ? new NomeCurtoEntidade(shortName) : null,
                 dataCriacao: new DataCriacaoOrdemServico(reader.GetDateTimeFromUnixTime("datecreate")),
                 version: reader.GetEntityVersion("version"));
         }
