@@ -47,10 +47,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloPlanejam
         }
 
         /// <summary>
-        /// Hides the base identity creation so callers get a typed service order identity rather
+        /// Wraps the base generator's next id so callers get a typed service order identity rather
         /// than a raw integer.
         /// </summary>
-        public new async Task<IdentidadeOrdemServico> CriarNovaIdentidade(CancellationToken cancellationToken = default)
+        public async Task<IdentidadeOrdemServico> CriarNovaIdentidade(CancellationToken cancellationToken = default)
         {
             // NoSync keeps the continuation off the caller's synchronisation context.
             var value = await IdentityGenerator.NextId(cancellationToken).NoSync();
