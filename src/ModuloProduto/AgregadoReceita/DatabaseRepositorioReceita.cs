@@ -18,7 +18,6 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
     using Solribex.Infrastructure.Database.RepositoryServicing.Factories;
     using Solribex.Infrastructure.IdentityGeneration;
     using Solribex.Validation;
-    using RepositorioLeituraReceita = Solribex.Capacidade.Dominio.Campo.Modelo.ModuloProduto.AgregadoReceita.RepositorioLeituraReceita;
 
     /// <summary>
     /// Keeps a recipe row and its item rows consistent: adding, removing and saving run both writes
