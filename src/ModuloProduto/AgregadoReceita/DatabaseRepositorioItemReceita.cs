@@ -29,12 +29,12 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
         public DatabaseRepositorioItemReceita(
             CreateTableFactory<AssociacaoItemReceita> createTableFactory,
             InsertOneFactory<AssociacaoItemReceita> insertItemReceitaFactory,
-            NonPagedFindAllWithDynamicCriteriaFactory<ItemReceita> findFrenteTrabalhoItemReceitaFactory,
+            NonPagedFindAllWithDynamicCriteriaFactory<ItemReceita> findItemReceitaFactory,
             DeleteOneFactory<ItemReceita, IdentidadeItemReceita> deleteItemReceitaFactory)
         {
             createTableCommand = createTableFactory.Create();
             insertCommand = insertItemReceitaFactory.Create();
-            findQuery = findFrenteTrabalhoItemReceitaFactory.Create();
+            findQuery = findItemReceitaFactory.Create();
             deleteCommand = deleteItemReceitaFactory.Create();
         }
 
