@@ -25,14 +25,12 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
         /// </summary>
         public CategoriaProdutoSnapshot FromDataReader(MappedDbDataReader reader)
         {
-            var snapshot = new CategoriaProdutoSnapshot
+            return new CategoriaProdutoSnapshot
                            (
                                identidade: new IdentidadeCategoriaProduto(reader.GetInt32("idproductcategory")),
                                nome: new NomeEntidade(reader.GetNotNullString("name")),
                                version: reader.GetEntityVersion("version")
                            );
-
-            return snapshot;
         }
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(IdentidadeCategoriaProduto value)

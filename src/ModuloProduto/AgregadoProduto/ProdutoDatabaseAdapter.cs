@@ -24,7 +24,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
         /// </summary>
         public ProdutoSnapshot FromDataReader(MappedDbDataReader reader)
         {
-            var snapshot = new ProdutoSnapshot
+            return new ProdutoSnapshot
                            (
                                identidade: new IdentidadeProduto(reader.GetInt32("idproduct")),
                                identidadeTipoProduto: new IdentidadeTipoProduto(reader.GetInt32("idproducttype")),
@@ -32,8 +32,6 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
                                unidade: new UnidadeProduto(reader.GetNotNullString("unit")),
                                version: reader.GetEntityVersion("version")
                            );
-
-            return snapshot;
         }
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(IdentidadeProduto value)

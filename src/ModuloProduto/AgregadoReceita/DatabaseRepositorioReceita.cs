@@ -93,9 +93,7 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
                 .NextId(cancellationToken)
                 .NoSync();
 
-            var identidade = new IdentidadeReceita(valor);
-
-            return identidade;
+            return new IdentidadeReceita(valor);
         }
 
         /// <summary>
@@ -120,11 +118,9 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
         /// </summary>
         public Task<bool> NomeExiste(NomeEntidade nome, CancellationToken cancellationToken = default)
         {
-            var task = this
+            return this
                 .nameExistsQuery
                 .Execute(nome.Valor, cancellationToken);
-
-            return task;
         }
 
         public override async Task Remover(Receita receita, WorkContext context = null)
@@ -216,10 +212,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto.
         /// </summary>
         Task<bool> RepositorioLeituraReceita.Existe(IdentidadeReceita identidade, CancellationToken cancellationToken)
         {
-            var existe = base
+            return base
                 .Existe(identidade, cancellationToken);
-
-            return existe;
         }
     }
 }
