@@ -4,7 +4,6 @@ using Solribex.Infrastructure.Database.DataMapping;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto
 {
-#line hidden
     /// <summary>
     /// Link table between recipes and products. The pair of recipe and product ids is the composite
     /// primary key, so a product appears at most once per recipe.

@@ -4,7 +4,6 @@ using Solribex.Infrastructure.Database.DataMapping;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto
 {
-#line hidden
     /// <summary>
     /// Product rows belong to one product type through idproducttype.
     /// </summary>

@@ -4,7 +4,6 @@ using Solribex.Infrastructure.Database.DataMapping;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto
 {
-#line hidden
     /// <summary>
     /// Recipes have no associations, so this constructor passes no association iterator.
     /// </summary>

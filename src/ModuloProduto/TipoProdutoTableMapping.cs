@@ -4,7 +4,6 @@ using Solribex.Infrastructure.Database.DataMapping;
 
 namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloProduto
 {
-#line hidden
     /// <summary>
     /// Product types refer to a product category through idproductcategory.
     /// </summary>
