@@ -47,10 +47,10 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloPlanejam
         }
 
         /// <summary>
-        /// Hides the base identity creation so callers get a typed service order identity rather
+        /// Wraps the base generator's next id so callers get a typed service order identity rather
         /// than a raw integer.
         /// </summary>
-        public new async Task<IdentidadeOrdemServico> CriarNovaIdentidade(CancellationToken cancellationToken = default)
+        public async Task<IdentidadeOrdemServico> CriarNovaIdentidade(CancellationToken cancellationToken = default)
         {
             // NoSync keeps the continuation off the caller's synchronisation context.
             var value = await IdentityGenerator.NextId(cancellationToken).NoSync();
@@ -64,8 +64,8 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloPlanejam
         public Task<bool> NomeExiste(NomeEntidade nome, CancellationToken cancellationToken = default)
             => nameExistsQuery.Execute(nome.Valor, cancellationToken);
 
-        public Task<bool> NomeCurtoExiste(NomeCurtoEntidade nomecurto, CancellationToken cancellationToken = default)
-            => shortNameExistsQuery.Execute(nomecurto.Valor, cancellationToken);
+        public Task<bool> NomeCurtoExiste(NomeCurtoEntidade nomeCurto, CancellationToken cancellationToken = default)
+            => shortNameExistsQuery.Execute(nomeCurto.Valor, cancellationToken);
 
         /// <summary>
         /// Explicit implementation routes the read-only interface to the base existence check,
