@@ -30,14 +30,13 @@ namespace Solribex.Capacidade.Dominio.Campo.Modelo.Infrastructure.ModuloMissao.A
             string name = reader.GetString("name");
             // The identity is rebuilt from three integer columns: service order and operation form
             // the operational contract, plus the plot.
-            var missao = new MissaoSnapshot(new IdentidadeMissao(new IdentidadeContratoOperacional(new IdentidadeOrdemServico(reader.GetInt32("idorderservice")), new IdentidadeOperacao(reader.GetInt32("idoperation"))), new IdentidadeTalhao(reader.GetInt32("idfield"))),
+            return new MissaoSnapshot(new IdentidadeMissao(new IdentidadeContratoOperacional(new IdentidadeOrdemServico(reader.GetInt32("idorderservice")), new IdentidadeOperacao(reader.GetInt32("idoperation"))), new IdentidadeTalhao(reader.GetInt32("idfield"))),
                                     name != null ? new NomeEntidade(name) : null,
                                     reader.GetDateTimeFromNullableUnixTime("startdate"),
                                     reader.GetDateTimeFromNullableUnixTime("enddate"),
                                     reader.GetBoolean("isopen"),
                                     reader.GetValue("applicationmap", typeof(object)),
                                     reader.GetEntityVersion("version"));
-            return missao;
         }
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(IdentidadeMissao value)
